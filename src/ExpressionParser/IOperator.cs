@@ -1,0 +1,7 @@
+namespace ExpressionParser
+{
+	public interface IOperator
+	{
+		IOperand Eval(IOperand lhs, IOperand rhs);
+	}
+}

@@ -1,0 +1,8 @@
+namespace ExpressionParser
+{
+	public enum TokenType
+	{
+		TT_OPERATOR,
+		TT_OPERAND
+	}
+}

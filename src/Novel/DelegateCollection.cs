@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace Novel
+{
+    public delegate void CompleteDelegate();
+}
