@@ -10,6 +10,10 @@ public static partial class Scenes
 		Host.Scene("boot", Boot);
 		Host.Scene("start", Start);
 		Host.Scene("load", Load);
+		Host.Scene("main", Home);
+		Host.Scene("shop_main", ShopMain);
+		Host.Scene("help", Help);
+		Host.Scene("cos", Cos);
 	}
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true)
@@ -59,24 +63,150 @@ public static partial class Scenes
 		Add<tittle00>(Obj("tittle"));
 	}
 
-	static void Start()
+	/// <summary>
+	/// The placement ad that every scene with push_ui buttons has (push_ui finds it at its start).
+	/// </summary>
+	static void Placement()
 	{
 		Add<PlacementExample>(Obj("PlacementExample"));
-		foreach (string name in new[] { "start", "o_games", "p_games", "mirinix", "gakuen", "ganso", "musou", "okusuri", "s_musou", "kingyo", "review" })
-		{
-			Button(name);
-		}
-		GameObject cam = Obj("Main Camera");
-		cam.tag = "MainCamera";
-		Add<Camera>(cam);
-		Add<sound_onoff>(cam);
+	}
+
+	/// <summary>
+	/// The sound switch with its on/off icons, and "Main Camera" with sound_onoff.
+	/// </summary>
+	static void SoundSwitch()
+	{
+		Add<sound_onoff>(Obj("Main Camera"));
 		sound_h_onof sound = Add<sound_h_onof>(Obj("sound_h"));
 		sound.on_f = Obj("sound_on");
 		sound.off_f = Obj("sound_off");
 		sound.open_se = Blank("open_se");
+	}
+
+	/// <summary>
+	/// A window that closes with its "close" clip.
+	/// </summary>
+	static GameObject Window(string name, GameObject parent = null)
+	{
+		GameObject w = Obj(name, parent, false);
+		Add<Animator>(w);
+		return w;
+	}
+
+	static void Start()
+	{
+		Placement();
+		foreach (string name in new[] { "start", "o_games", "p_games", "mirinix", "gakuen", "ganso", "musou", "okusuri", "s_musou", "kingyo", "review" })
+		{
+			Button(name);
+		}
+		SoundSwitch();
 		GameObject rank = Obj("ranking_on");
 		Add<RankingUtility>(rank);
 		Add<ranking_on>(rank);
+	}
+
+	static void Home()
+	{
+		MainMenu();
+	}
+
+	/// <summary>
+	/// The home's menu: the buttons, the name window rank_w, the how-to-play window, the away-gold
+	/// popup, the gold labels, the sound switch and the editor-wired sound panels and finger area.
+	/// </summary>
+	static void MainMenu()
+	{
+		Placement();
+		GameObject names = NameWindow();
+		foreach (string name in new[] { "n_ball_b", "shop_b", "help_b", "ranking", "cos", "retun_t", "n_botton" })
+		{
+			Button(name, null, names);
+		}
+		GameObject play = Window("play_w");
+		Button("play_h", null, play);
+		Button("ok_play", play, play);
+		auto_p away = Add<auto_p>(Obj("auto_point_o"));
+		away.au_p = Obj("au_p", null, false);
+		away.label = Label("au_point", away.au_p);
+		Button("ok_poi", away.au_p, away.au_p);
+		Add<label_m>(Label("score_gt").gameObject);
+		Add<label_m>(Label("score_b0").gameObject);
+		SoundSwitch();
+		sound_m panels = Add<sound_m>(Obj("sound_m"));
+		panels.main_sound = Obj("main_sound", panels.gameObject);
+		panels.nawa = Obj("nawa", panels.gameObject, false);
+		panels.pao = Obj("pao", panels.gameObject, false);
+		panels.box = Obj("box", panels.gameObject, false);
+		panels.souji = Obj("souji", panels.gameObject, false);
+		Add<fin_hani>(Obj("fin_hani"));
+	}
+
+	/// <summary>
+	/// The name window that the ranking buttons open.
+	/// </summary>
+	static GameObject NameWindow()
+	{
+		return Window("rank_w");
+	}
+
+	static void ShopMain()
+	{
+		Placement();
+		shop_m shop = Add<shop_m>(Obj("shop_m"));
+		shop.gold_l = Label("gold_l");
+		shop.ninzu_l = Label("ninzu_l");
+		foreach (string name in new[] { "youhei", "sp_waza", "retun" })
+		{
+			Button(name);
+		}
+	}
+
+	/// <summary>
+	/// Help: hel0 starts the help story, b1..b5 each open their window, whose close button (help2)
+	/// brings the buttons back.
+	/// </summary>
+	static void Help()
+	{
+		Placement();
+		GameObject[] b = new GameObject[6];
+		help[] helps = new help[6];
+		for (int i = 0; i < 6; i++)
+		{
+			b[i] = Obj(i == 0 ? "hel0" : "b" + i);
+			helps[i] = Add<help>(b[i]);
+		}
+		for (int i = 0; i < 6; i++)
+		{
+			helps[i].b1 = b[1];
+			helps[i].b2 = b[2];
+			helps[i].b3 = b[3];
+			helps[i].b4 = b[4];
+			helps[i].b5 = b[5];
+			if (i == 0) continue;
+			helps[i].wind = Obj("wind" + i, null, false);
+			help2 close = Add<help2>(Obj("close" + i, helps[i].wind));
+			close.b1 = b[1];
+			close.b2 = b[2];
+			close.b3 = b[3];
+			close.b4 = b[4];
+			close.b5 = b[5];
+			close.oya = helps[i].wind;
+		}
+		GameObject names = NameWindow();
+		Button("ranking2", null, names);
+		Button("retun");
+	}
+
+	/// <summary>
+	/// The costume room shows the granny model ba01.
+	/// </summary>
+	static void Cos()
+	{
+		Placement();
+		chara_hyouji room = Add<chara_hyouji>(Obj("chara_hyouji"));
+		room.babaa = Host.Prefab("ba01");
+		Button("retun");
 	}
 
 	static void Load()

@@ -30,6 +30,7 @@ public sealed class Game : IDisposable
 		Console.SetOut(output);
 		session = new Session(output);
 		session.Boot(seed);
+		Run();
 	}
 
 	/// <summary>

@@ -39,6 +39,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
+			foreach (GameObject go in objects) Kill(go);
 			objects.Clear();
 			live.Clear();
 			invokes.Clear();
@@ -303,7 +304,7 @@ namespace UnityEngine
 			}
 		}
 
-		static void Starts()
+		internal static void Starts()
 		{
 			bool again = true;
 			while (again)

@@ -27,9 +27,13 @@ namespace UnityEngine
 			Engine.scenes[name] = builder;
 		}
 
+		/// <summary>
+		/// Loads the scene at the end of this frame and runs the new scene's first frame.
+		/// </summary>
 		public static void Load(string name)
 		{
 			Application.LoadLevel(name);
+			Frame();
 			Frame();
 		}
 
@@ -139,10 +143,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// SendMessage: calls the method on every script of the object, private ones too.
+		/// SendMessage: calls the method on every script of the object, private ones too. As in
+		/// Unity, scripts that have not started yet start first.
 		/// </summary>
 		public static void Send(GameObject go, string method, object arg = null)
 		{
+			Engine.Starts();
 			foreach (Component c in go.components.ToArray())
 			{
 				if (c is MonoBehaviour m && !m.destroyed) Engine.Call(m, method, arg == null ? null : new[] { arg }, true);
