@@ -124,8 +124,8 @@ public class score_t : MonoBehaviour
 	private string me_j2 = "ゴールドがたまったぞよ。";
 	
 	private string met_e = "Granny strike";
-	private string me_e = "The gold is gone";
-	private string me_e2 = "The gold is gone.";
+	private string me_e = "The gold has piled up";
+	private string me_e2 = "The gold has piled up.";
 
 	public Vector3 item_fv1;
 	public Vector3 item_fv2;
