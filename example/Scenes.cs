@@ -14,6 +14,7 @@ public static partial class Scenes
 		Host.Scene("shop_main", ShopMain);
 		Host.Scene("help", Help);
 		Host.Scene("cos", Cos);
+		Host.Scene("ranking", Ranking);
 	}
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true)
@@ -143,11 +144,27 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The name window that the ranking buttons open.
+	/// The name window that the ranking buttons open: the input, whose label name_d fills with the
+	/// saved or default name, its ok button (ok_name, or ok_name_r to rename) and the notice
+	/// cansel_w that a taken name opens, with ok_name2.
 	/// </summary>
-	static GameObject NameWindow()
+	static GameObject NameWindow(string ok = "ok_name", UILabel shown = null)
 	{
-		return Window("rank_w");
+		GameObject w = Window("rank_w");
+		UIInput input = Add<UIInput>(Obj("name_input", w));
+		input.label = Label("name_label", input.gameObject);
+		Add<name_d>(input.label.gameObject).label = input.label;
+		name_p p = Add<name_p>(Obj(ok, w));
+		p.UIInput = input;
+		p.oya = w;
+		p.self_name = shown;
+		p.botton_se = Blank("botton_se");
+		p.open_se = Blank("open_se");
+		p.cansel_w = Window("cansel_w", w);
+		name_p2 again = Add<name_p2>(Obj("ok_name2", p.cansel_w));
+		again.oya = p.cansel_w;
+		again.open_se = Blank("open_se");
+		return w;
 	}
 
 	static void ShopMain()
@@ -196,6 +213,33 @@ public static partial class Scenes
 		GameObject names = NameWindow();
 		Button("ranking2", null, names);
 		Button("retun");
+	}
+
+	/// <summary>
+	/// The online ranking: the top five and the player's row, the way back, and the rename
+	/// window that n_botton opens.
+	/// </summary>
+	static void Ranking()
+	{
+		Placement();
+		ranking list = Add<ranking>(Obj("ranking"));
+		list.self_name = Label("self_name");
+		list.self_score = Label("self_score");
+		list.self_jyuni = Label("self_jyuni");
+		list.self_total = Label("self_total");
+		list.t_name1 = Label("t_name1");
+		list.t_name2 = Label("t_name2");
+		list.t_name3 = Label("t_name3");
+		list.t_name4 = Label("t_name4");
+		list.t_name5 = Label("t_name5");
+		list.t_score1 = Label("t_score1");
+		list.t_score2 = Label("t_score2");
+		list.t_score3 = Label("t_score3");
+		list.t_score4 = Label("t_score4");
+		list.t_score5 = Label("t_score5");
+		Button("retun");
+		Button("retun_t");
+		Button("n_botton", null, NameWindow("ok_name_r", list.self_name));
 	}
 
 	/// <summary>

@@ -47,6 +47,39 @@ public sealed class Game : IDisposable
 	}
 
 	/// <summary>
+	/// A save of a player who has finished the home's tutorial and was last here a moment ago.
+	/// </summary>
+	public static object Home(object extra = null)
+	{
+		Dictionary<string, object> prefs = (Dictionary<string, object>)Saved(extra);
+		prefs.TryAdd("main_tuto", 100);
+		prefs.TryAdd("main_tuto_rock", 1);
+		prefs.TryAdd("main_takara_rock", 1);
+		prefs.TryAdd("k_startDateTime", DateTime.Now.Ticks.ToString());
+		return prefs;
+	}
+
+	/// <summary>
+	/// Puts these Score rows (name, score) on the ranking server.
+	/// </summary>
+	public void Ranked(params (string name, int score)[] rows)
+	{
+		File.WriteAllText(Store, JsonSerializer.Serialize(new { Score = rows.Select((r, i) => new Dictionary<string, object> { ["objectId"] = "row" + i, ["name"] = r.name, ["score"] = r.score }) }));
+	}
+
+	/// <summary>
+	/// The Score rows on the ranking server, as name=score.
+	/// </summary>
+	public string[] Rows()
+	{
+		if (!File.Exists(Store)) return new string[0];
+		using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(Store)))
+		{
+			return doc.RootElement.GetProperty("Score").EnumerateArray().Select(r => r.GetProperty("name").GetString() + "=" + r.GetProperty("score")).ToArray();
+		}
+	}
+
+	/// <summary>
 	/// Runs the commands and returns what they printed.
 	/// </summary>
 	public string Run(params string[] lines)
@@ -58,7 +91,15 @@ public sealed class Game : IDisposable
 		return said;
 	}
 
-	public string Store { get { return Path.Combine(dir, "ncmb.json"); } }
+	string Store { get { return Path.Combine(dir, "ncmb.json"); } }
+
+	/// <summary>
+	/// Makes the ranking server's store unreadable.
+	/// </summary>
+	public void BreakStore()
+	{
+		File.WriteAllText(Store, "{ broken");
+	}
 
 	public score_t Score { get { return Find("score").GetComponent<score_t>(); } }
 
