@@ -15,6 +15,8 @@ public static partial class Scenes
 		Host.Scene("help", Help);
 		Host.Scene("cos", Cos);
 		Host.Scene("ranking", Ranking);
+		Host.Scene("n_ball", NBall);
+		Host.Scene("result", Result);
 	}
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true)

@@ -362,10 +362,10 @@ public class ene_all : MonoBehaviour {
                             {
                                 ene1_i = (GameObject)Instantiate(ene8);
                             }
-                            else if (hp1 >= 45) { ene1_i = (GameObject)Instantiate(ene9); }
+                            else if (hp1 >= 40) { ene1_i = (GameObject)Instantiate(ene9); }
 
-                            // If no band matched, ene1_i stays null and this spot is left empty
-                            // instead of being positioned.
+                            // The bands cover every hp from 1 up, so ene1_i is null only for an hp
+                            // below 1, and then this spot is left empty.
                             if (ene1_i == null)
                             {
                                 continue;
@@ -416,7 +416,7 @@ public class ene_all : MonoBehaviour {
                         {
                             ene1_i = (GameObject)Instantiate(ene8);
                         }
-                        else if (hp1 >= 45) { ene1_i = (GameObject)Instantiate(ene9); }
+                        else if (hp1 >= 40) { ene1_i = (GameObject)Instantiate(ene9); }
 
                         if (ene1_i == null)
                         {
@@ -465,7 +465,7 @@ public class ene_all : MonoBehaviour {
                     {
                         ene1_i = (GameObject)Instantiate(ene8);
                     }
-                    else if (hp1 >= 45) { ene1_i = (GameObject)Instantiate(ene9); }
+                    else if (hp1 >= 40) { ene1_i = (GameObject)Instantiate(ene9); }
 
                     if (ene1_i == null)
                     {
@@ -514,7 +514,7 @@ public class ene_all : MonoBehaviour {
                 {
                     ene1_i = (GameObject)Instantiate(ene8);
                 }
-                else if (hp1 >= 45) { ene1_i = (GameObject)Instantiate(ene9); }
+                else if (hp1 >= 40) { ene1_i = (GameObject)Instantiate(ene9); }
 
                 if (ene1_i == null)
                 {

@@ -67,7 +67,10 @@ public class MenuTests
 			Assert.Equal("help", Host.Level);
 			game.Run("click retun", "wait 0.1", "click cos", "wait 0.5");
 			Assert.Equal("cos", Host.Level);
-			game.Run("click retun", "wait 0.1", "click retun_t", "wait 0.5");
+			game.Run("click retun", "wait 0.1", "click n_ball_b", "wait 0.1");
+			Assert.Equal("n_ball", Host.Level);
+			Assert.Equal("n_ball", PlayerPrefs.GetString("LoadingSceneName"));
+			game.Run("scene main", "click retun_t", "wait 0.5");
 			Assert.Equal("start", Host.Level);
 			Assert.Contains("[url] http://studio.example", game.Run("click mirinix"));
 			Assert.Contains("[ad] interstitial shown", game.Run("click o_games"));
