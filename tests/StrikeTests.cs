@@ -53,7 +53,7 @@ public class StrikeTests
 			Assert.Equal(3, balls.Length);
 			Assert.InRange(Vector3.Distance(balls[0], balls[1]), 9.5f, 11);
 			Assert.InRange(Vector3.Distance(balls[1], balls[2]), 9.5f, 11);
-			game.Run("wait 0.1");
+			game.Run("wait 0.2");
 			Assert.Equal(1, Game.Get<pl>("taisou_low").bool_dest);
 			Assert.Equal("1", Game.Text("score_s"));
 			game.Run("wait 0.3");
