@@ -17,6 +17,10 @@ public static partial class Scenes
 		Host.Scene("ranking", Ranking);
 		Host.Scene("n_ball", NBall);
 		Host.Scene("result", Result);
+		Host.Scene("shop1", Shop1);
+		Host.Scene("shop2", Shop2);
+		Host.Scene("ending", Ending);
+		Host.Scene("end_full", EndFull);
 	}
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true)

@@ -15,6 +15,9 @@ public class FadeManager : MonoBehaviour {
 
 	bool isFading;
 
+	// Counts the transitions, so that a newer one takes over the fade-in of an older one.
+	int fade;
+
 	public static FadeManager Instance {
 		get {
 			if (instance == null) {
@@ -27,7 +30,8 @@ public class FadeManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A call while a fade is running is ignored, so a double tap loads only once.
+	/// A call while the screen is darkening is ignored, so a double tap loads only once; a call
+	/// while it brightens again starts a new transition.
 	/// </summary>
 	public void LoadLevel(string scene, float interval){
 		if (!isFading) {
@@ -36,6 +40,7 @@ public class FadeManager : MonoBehaviour {
 	}
 
 	IEnumerator TransScene(string scene, float interval){
+		int mine = ++fade;
 		isFading = true;
 		float time = 0;
 		while (time < interval) {
@@ -45,14 +50,16 @@ public class FadeManager : MonoBehaviour {
 		}
 		fadeAlpha = 1;
 		Application.LoadLevel (scene);
+		isFading = false;
 
 		time = 0;
-		while (time < interval) {
+		while (time < interval && fade == mine) {
 			fadeAlpha = 1 - time / interval;
 			time += Time.deltaTime;
 			yield return 0;
 		}
-		fadeAlpha = 0;
-		isFading = false;
+		if (fade == mine) {
+			fadeAlpha = 0;
+		}
 	}
 }

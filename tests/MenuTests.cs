@@ -63,6 +63,10 @@ public class MenuTests
 			Assert.Equal("main", Host.Level);
 			game.Run("wait 0.5");
 			Assert.Equal("shop_main", Host.Level);
+			game.Run("click youhei", "wait 0.5");
+			Assert.Equal("shop2", Host.Level);
+			game.Run("scene shop_main", "click sp_waza", "wait 0.5");
+			Assert.Equal("shop1", Host.Level);
 			game.Run("click retun", "wait 0.1", "click help_b", "wait 0.5");
 			Assert.Equal("help", Host.Level);
 			game.Run("click retun", "wait 0.1", "click cos", "wait 0.5");
