@@ -116,6 +116,7 @@ public static partial class Scenes
 	static void Home()
 	{
 		MainMenu();
+		Chest(Room());
 	}
 
 	/// <summary>

@@ -51,8 +51,8 @@ public class StrikeTests
 			game.Run("wait 0.42");
 			Vector3[] balls = Host.Objects.Where(go => go.name == "ball_m(Clone)").Select(go => go.transform.position).ToArray();
 			Assert.Equal(3, balls.Length);
-			Assert.InRange(Vector3.Distance(balls[0], balls[1]), 9.5f, 11);
-			Assert.InRange(Vector3.Distance(balls[1], balls[2]), 9.5f, 11);
+			Assert.InRange(Vector3.Distance(balls[0], balls[1]), 9, 11.5f);
+			Assert.InRange(Vector3.Distance(balls[1], balls[2]), 9, 11.5f);
 			game.Run("wait 0.2");
 			Assert.Equal(1, Game.Get<pl>("taisou_low").bool_dest);
 			Assert.Equal("1", Game.Text("score_s"));

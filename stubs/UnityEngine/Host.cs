@@ -105,12 +105,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Moves the held pointer in a straight line over six frames, as a finger would.
+		/// Moves the held pointer in a straight line over six frames, then holds it there for four,
+		/// as a finger would.
 		/// </summary>
 		public static void Move(float x, float y)
 		{
 			Vector3 from = Input.pointer;
-			for (int i = 1; i <= 6; i++)
+			for (int i = 1; i <= 10; i++)
 			{
 				Input.pointer = Vector3.Lerp(from, new Vector3(x, y, 0), i / 6f);
 				Frame();

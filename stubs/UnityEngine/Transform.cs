@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform up;
-		internal Vector3 localPosition;
+		Vector3 local;
 		Quaternion localRot = Quaternion.identity;
 		Vector3 scale = Vector3.one;
 
@@ -70,6 +70,12 @@ namespace UnityEngine
 			set { localRot = up == null ? value : Quaternion.Inverse(up.rotation) * value; }
 		}
 
+		public Vector3 localPosition
+		{
+			get { return local; }
+			set { local = value; }
+		}
+
 		public Quaternion localRotation
 		{
 			get { return localRot; }
@@ -126,7 +132,7 @@ namespace UnityEngine
 		internal override void CopyTo(Component copy, Func<object, object> map)
 		{
 			Transform t = (Transform)copy;
-			t.localPosition = localPosition;
+			t.local = local;
 			t.localRot = localRot;
 			t.scale = scale;
 		}

@@ -1,0 +1,148 @@
+// The granny's room in "main": the camera looks from z 5.5 toward -z at a floor whose top is y 0,
+// with the walls col_r (x -4.5, the screen's right) and col_l (x 4.5); the granny stands at the
+// middle, the treasure chest "takara" beside her.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	/// <summary>
+	/// The granny: her bones under Hips, each with a collider and a body, and her body mesh. Let go,
+	/// she turns into a copy of ragdoll.
+	/// </summary>
+	static GameObject Granny(string name, bool prefab, GameObject ragdoll)
+	{
+		GameObject go = prefab ? Host.Prefab(name) : Obj(name);
+		go.tag = "ochi_main";
+		Add<Animator>(go);
+		Add<RagdollHelper>(go);
+		Add<DragRigidbody>(go);
+		Add<return_model>(go).vkou1 = Blank("vkou1");
+		Add<RagdollGenerator>(go).ragdollPrefab = ragdoll;
+		GameObject hips = Bone("Hips", go, 0, 0.9f, 0, 0.3f);
+		Add<hip_yuka_col>(hips);
+		GameObject spine = Bone("Spine1", hips, 0, 0.3f, 0, 0.3f);
+		Bone("Head", spine, 0, 0.35f, 0, 0.25f);
+		Bone("LeftLeg", Bone("LeftUpLeg", hips, -0.12f, -0.2f, 0, 0.15f), 0, -0.4f, 0, 0.15f);
+		Bone("RightLeg", Bone("RightUpLeg", hips, 0.12f, -0.2f, 0, 0.15f), 0, -0.4f, 0, 0.15f);
+		Obj("body", go);
+		return go;
+	}
+
+	static GameObject Bone(string name, GameObject parent, float x, float y, float z, float size)
+	{
+		GameObject bone = Obj(name, parent);
+		bone.transform.localPosition = new Vector3(x, y, z);
+		Add<Rigidbody>(bone);
+		Host.Box<BoxCollider>(bone, size, size, size);
+		return bone;
+	}
+
+	/// <summary>
+	/// The room: camera, floor, walls and the granny (two ragdoll prefabs that make each other,
+	/// and one granny standing).
+	/// </summary>
+	static CameraMove Room()
+	{
+		CameraMove cam = Add<CameraMove>(Obj("camera_maneger"));
+		GameObject eye = Obj("MainCamera", cam.gameObject);
+		eye.tag = "MainCamera";
+		Host.Place(eye, 0, 1.45f, 5.5f);
+		Host.Turn(eye, 0, 180, 0);
+		cam.MainCamera = Add<Camera>(eye);
+		Add<Rigidbody>(eye).useGravity = false;
+
+		Solid("yuka", 0, -0.5f, 0, 10, 1, 6);
+		Solid("yuka_col", 0, -0.3f, 0, 10, 1.3f, 6, true);
+		Add<col_r>(Solid("col_r", -4.5f, 1.5f, 0, 0.4f, 4, 6));
+		Add<col_l>(Solid("col_l", 4.5f, 1.5f, 0, 0.4f, 4, 6));
+
+		GameObject a = Granny("ochi", true, null);
+		GameObject b = Granny("ochi", true, a);
+		a.GetComponent<RagdollGenerator>().ragdollPrefab = b;
+		Granny("ochi", false, a);
+		return cam;
+	}
+
+	/// <summary>
+	/// The treasure chest: "takara" opens it (takara_master), the box (takara_base, with the owned
+	/// and unowned marks) holds the icons item1..item8 (takara_item), and an icon dragged out puts
+	/// its room item o_itemN in the room.
+	/// </summary>
+	static takara_master Chest(CameraMove cam)
+	{
+		GameObject[] items = new GameObject[8];
+		for (int n = 1; n <= 8; n++) items[n - 1] = RoomItem(n);
+
+		GameObject chest = Host.Prefab("takara_base");
+		GameObject box = Obj("hako", Obj("takara_c", chest));
+		Host.Place(box, 0, 1.2f, 2);
+		Host.Box<BoxCollider>(box, 2, 1, 0.2f);
+		Add<Animator>(box);
+		takara_base tb = Add<takara_base>(box);
+		tb.op_sound = Blank("op_sound");
+		GameObject icons = Obj("icons", box);
+		for (int n = 1; n <= 8; n++)
+		{
+			typeof(takara_base).GetField("itemb" + n).SetValue(tb, Obj("itemb" + n, box));
+			typeof(takara_base).GetField("itemr" + n).SetValue(tb, Obj("itemr" + n, box));
+			GameObject icon = Obj("item" + n, icons);
+			Host.Place(icon, -1.75f + 0.5f * (n - 1), 1.2f, 2);
+			Host.Box<BoxCollider>(icon, 0.4f, 0.4f, 0.1f);
+			Add<UISprite>(icon);
+			takara_item ti = Add<takara_item>(icon);
+			ti.u_lock = Obj("u_lock", icon, false);
+			ti.used = Blank("used");
+			ti.modiri_s = Blank("modiri_s");
+			ti.dara_s = Blank("dara_s");
+			Items(ti, items);
+		}
+
+		takara_master m = Add<takara_master>(Obj("takara"));
+		Host.Place(m.gameObject, 3, 0.5f, -1);
+		Host.Box<BoxCollider>(m.gameObject, 0.8f, 0.8f, 0.8f);
+		m.takara_base = chest;
+		m.CameraMove = cam;
+		m.op_sound = Blank("op_sound");
+		Items(m, items);
+		cam.takara_master = m;
+		return m;
+	}
+
+	/// <summary>
+	/// Sets the fields o_item1..o_item8 of a script to the room items.
+	/// </summary>
+	static void Items(object script, GameObject[] items)
+	{
+		for (int n = 1; n <= 8; n++) script.GetType().GetField("o_item" + n).SetValue(script, items[n - 1]);
+	}
+
+	/// <summary>
+	/// A room item: it can be dragged on a spring, lands and keeps its place, and its tap target
+	/// "o_itemN(Clone)_pos" follows it.
+	/// </summary>
+	static GameObject RoomItem(int n)
+	{
+		GameObject item = Host.Prefab("o_item" + n);
+		Add<Rigidbody>(item);
+		Host.Box<BoxCollider>(item, 0.4f, 0.4f, 0.4f);
+		Host.Box<SphereCollider>(item, 0.6f, 0.6f, 0.6f, true);
+		takara_item_obj obj = Add<takara_item_obj>(item);
+		GameObject drag = Host.Prefab("drag_obj");
+		Add<SpringJoint>(drag).spring = 40;
+		obj.drag_obj = drag;
+		obj.eff_pos = Obj("eff_pos", item).transform;
+		obj.eff_pos.localPosition = new Vector3(0, 0.3f, 0);
+		obj.item3_eff = Blank("item3_eff");
+		obj.op_sound = Blank("op_sound");
+		obj.op_sound2 = Blank("op_sound2");
+		obj.op_sound3 = Blank("op_sound3");
+		obj.op_sound4 = Blank("op_sound4");
+		obj.op_sound5 = Blank("op_sound5");
+		GameObject target = Obj("o_item" + n + "(Clone)_pos", item);
+		target.transform.localPosition = new Vector3(0, 0.5f, 0);
+		Host.Box<BoxCollider>(target, 0.4f, 0.3f, 0.4f, true);
+		Add<item7_touch>(target);
+		Add<item1>(target).oya = item;
+		return item;
+	}
+}
