@@ -145,4 +145,60 @@ public static partial class Scenes
 		Add<item1>(target).oya = item;
 		return item;
 	}
+
+	/// <summary>
+	/// The speech bubbles: hukidashi_m makes one of h01..h08 ("hukidashi_topN") over the speaker.
+	/// </summary>
+	static void Bubbles()
+	{
+		hukidashi_m m = Add<hukidashi_m>(Obj("hukidashi_m"));
+		Add<AudioSource>(m.gameObject).clip = new AudioClip();
+		for (int n = 1; n <= 8; n++)
+		{
+			GameObject bubble = Host.Prefab("hukidashi_top" + n);
+			Add<Animator>(bubble);
+			Obj("hu_scal", bubble);
+			GameObject[] lines = { Obj("s_1", bubble, false), Obj("s_2", bubble, false), Obj("s_3", bubble, false), Obj("s_4", bubble, false) };
+			if (n == 6)
+			{
+				hukidashi_t6 t6 = Add<hukidashi_t6>(bubble);
+				t6.s_1 = lines[0];
+				t6.s_2 = lines[1];
+				t6.s_3 = lines[2];
+				t6.s_4 = lines[3];
+			}
+			else
+			{
+				hukidashi_t t = Add<hukidashi_t>(bubble);
+				t.s_1 = lines[0];
+				t.s_2 = lines[1];
+				t.s_3 = lines[2];
+				t.s_4 = lines[3];
+				t.bgm = Blank("bgm");
+			}
+			typeof(hukidashi_m).GetField("h0" + n).SetValue(m, bubble);
+		}
+	}
+
+	/// <summary>
+	/// The home's tutorial: the steps t1..t10 (tuto_maim_f0) and their pointing hands.
+	/// </summary>
+	static void Tutorial()
+	{
+		tuto_m m = Add<tuto_m>(Obj("tuto_m"));
+		m.s_se = Blank("s_se");
+		for (int n = 1; n <= 10; n++)
+		{
+			GameObject step = Obj("t" + n, m.gameObject, false);
+			Add<Animator>(step);
+			tuto_maim_f0 f = Add<tuto_maim_f0>(step);
+			f.tuto_m = m;
+			f.s_se = Blank("s_se");
+			typeof(tuto_m).GetField("t" + n).SetValue(m, step);
+		}
+		foreach (string hand in new[] { "handt3", "handt4", "handt7", "handt81", "handt82", "handt83", "handt9", "handt10" })
+		{
+			typeof(tuto_m).GetField(hand).SetValue(m, Obj(hand, m.gameObject, false));
+		}
+	}
 }

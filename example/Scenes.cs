@@ -117,6 +117,8 @@ public static partial class Scenes
 	{
 		MainMenu();
 		Chest(Room());
+		Bubbles();
+		Tutorial();
 	}
 
 	/// <summary>

@@ -45,7 +45,7 @@ public class Session
 			case "free":
 				if (Message(w[1], "OnPress", false)) Host.Release();
 				break;
-			case "dragui": Message(w[1], "OnDrag", new Vector2(Number(w[2]), Number(w[3]))); break;
+			case "dragui": DragUi(w[1], Number(w[2]), Number(w[3])); break;
 			case "type": Type(w[1], line.Trim().Substring(line.Trim().IndexOf(w[1]) + w[1].Length).Trim()); break;
 			case "press": Press(w); break;
 			case "move": Host.Move(Number(w[1]), Number(w[2])); break;
@@ -92,6 +92,19 @@ public class Session
 		Host.Send(go, method, arg);
 		Host.Frame();
 		return true;
+	}
+
+	/// <summary>
+	/// A finger put down on NAME and dragged by (dx, dy): NAME gets OnDrag each frame, and the
+	/// pointer stays down until `release`.
+	/// </summary>
+	void DragUi(string name, float dx, float dy)
+	{
+		GameObject go = Active(name);
+		if (go == null) return;
+		Vector3? p = Host.ScreenPoint(go);
+		if (p != null) Host.Press(p.Value.x, p.Value.y);
+		Host.Move(Host.Pointer.x + dx, Host.Pointer.y + dy, go);
 	}
 
 	void Type(string name, string text)

@@ -48,7 +48,7 @@ public class AdsTests
 	[Fact]
 	public void TheIconAdFollowsThePhaseOncePerChange()
 	{
-		using (Game game = new Game(Game.Saved(new { saisyo = 1 })))
+		using (Game game = new Game(Game.Home(new { saisyo = 1 })))
 		{
 			Assert.Contains("[ad] icon hidden", game.Run("click start", "wait 0.1"));
 			Assert.Equal("", game.Run("wait 0.5"));

@@ -57,7 +57,8 @@ public class GrannyTests
 			Assert.Equal(1, game.Score.main_tuto);
 			game.Run("wait 0.1");
 			Assert.False(Granny().GetComponent<RagdollHelper>().ragdolled);
-			Assert.Equal(2, game.Score.main_tuto);
+			Assert.Equal(3, game.Score.main_tuto);
+			Assert.True(Game.Shown("t3"));
 		}
 	}
 

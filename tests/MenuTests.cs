@@ -54,7 +54,7 @@ public class MenuTests
 	[Fact]
 	public void TheMenuButtonsGoWhereTheyName()
 	{
-		using (Game game = new Game(Game.Saved(new { saisyo = 1 })))
+		using (Game game = new Game(Game.Home(new { saisyo = 1 })))
 		{
 			game.Run("click start", "wait 0.1");
 			Assert.Equal("main", Host.Level);
@@ -129,7 +129,7 @@ public class MenuTests
 	[Fact]
 	public void HelpOpensAWindowInPlaceOfTheButtonsAndStartsTheHelpStory()
 	{
-		using (Game game = new Game())
+		using (Game game = new Game(Game.Home()))
 		{
 			game.Run("scene main", "click help_b", "wait 0.5");
 			Assert.Equal("help", Host.Level);

@@ -106,14 +106,16 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Moves the held pointer in a straight line over six frames, then holds it there for four,
-		/// as a finger would.
+		/// as a finger would. NGUI tells a dragged object each frame's move (OnDrag).
 		/// </summary>
-		public static void Move(float x, float y)
+		public static void Move(float x, float y, GameObject dragged = null)
 		{
 			Vector3 from = Input.pointer;
 			for (int i = 1; i <= 10; i++)
 			{
+				Vector3 was = Input.pointer;
 				Input.pointer = Vector3.Lerp(from, new Vector3(x, y, 0), i / 6f);
+				if (dragged != null && i <= 6) Send(dragged, "OnDrag", new Vector2(Input.pointer.x - was.x, Input.pointer.y - was.y));
 				Frame();
 			}
 		}

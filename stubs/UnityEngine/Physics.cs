@@ -1,10 +1,12 @@
 // Stand-in for Unity's physics, kept minimal: non-kinematic bodies move by their velocity (and
 // gravity) each fixed step, forces follow ForceMode, a SpringJoint pulls its connected body toward
 // itself, colliders are world boxes whose overlaps send the trigger and collision messages (no
-// bouncing, no pushing apart), and Raycast finds the nearest box a ray crosses. Camera turns
-// screen points into rays on a fixed screen.
+// bouncing, no pushing apart; only a body falling onto a fixed collider comes to rest on its top,
+// as on a floor), and Raycast finds the nearest box a ray crosses. Camera turns screen points into
+// rays on a fixed screen.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -226,9 +228,11 @@ namespace UnityEngine
 				if (!(c is Rigidbody r) || r.isKinematic || !r.gameObject.activeInHierarchy) continue;
 				Vector3 v = r.velocity + r.push * dt;
 				if (r.useGravity) v = v + gravity * dt;
-				r.velocity = v;
 				r.push = Vector3.zero;
-				moves.Add((r, r.transform.position + v * dt));
+				Vector3 step = v * dt;
+				if (v.y < 0 && Lands(r, ref step)) v.y = 0;
+				r.velocity = v;
+				moves.Add((r, r.transform.position + step));
 				if (r.spin.magnitude > 0)
 				{
 					r.spin = r.spin * (1 - 0.05f * dt);
@@ -241,6 +245,30 @@ namespace UnityEngine
 			moves.Sort((a, b) => Depth(a.Item1.transform) - Depth(b.Item1.transform));
 			foreach ((Rigidbody r, Vector3 p) in moves) r.transform.position = p;
 			Contacts();
+		}
+
+		/// <summary>
+		/// Whether the body's own colliders, falling by step, meet the top of a fixed collider (one
+		/// without a body, not a trigger) under them; if so, step ends on that top.
+		/// </summary>
+		static bool Lands(Rigidbody r, ref Vector3 step)
+		{
+			bool landed = false;
+			foreach (Collider own in r.gameObject.components.OfType<Collider>())
+			{
+				if (!own.Works || own.isTrigger) continue;
+				own.Box(out Vector3 min, out Vector3 max);
+				foreach (Component c in Engine.live)
+				{
+					if (!(c is Collider floor) || floor.isTrigger || !floor.Works || floor.body != null) continue;
+					floor.Box(out Vector3 fmin, out Vector3 fmax);
+					if (max.x + step.x < fmin.x || min.x + step.x > fmax.x || max.z + step.z < fmin.z || min.z + step.z > fmax.z) continue;
+					if (min.y < fmax.y - 0.01f || min.y + step.y > fmax.y) continue;
+					step.y = fmax.y - min.y;
+					landed = true;
+				}
+			}
+			return landed;
 		}
 
 		static int Depth(Transform t)
