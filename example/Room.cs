@@ -9,13 +9,17 @@ public static partial class Scenes
 	/// The granny: her bones under Hips, each with a collider and a body, and her body mesh. Let go,
 	/// she turns into a copy of ragdoll.
 	/// </summary>
-	static GameObject Granny(string name, bool prefab, GameObject ragdoll)
+	static GameObject Granny(string name, bool prefab, GameObject ragdoll, GameObject[] made)
 	{
 		GameObject go = prefab ? Host.Prefab(name) : Obj(name);
 		go.tag = "ochi_main";
 		Add<Animator>(go);
 		Add<RagdollHelper>(go);
-		Add<DragRigidbody>(go);
+		DragRigidbody d = Add<DragRigidbody>(go);
+		d.score_text = made[0];
+		d.item_t = made[1];
+		d.item_t5 = made[2];
+		d.item_t7 = made[3];
 		Add<return_model>(go).vkou1 = Blank("vkou1");
 		Add<RagdollGenerator>(go).ragdollPrefab = ragdoll;
 		GameObject hips = Bone("Hips", go, 0, 0.9f, 0, 0.3f);
@@ -52,14 +56,21 @@ public static partial class Scenes
 		Add<Rigidbody>(eye).useGravity = false;
 
 		Solid("yuka", 0, -0.5f, 0, 10, 1, 6);
-		Solid("yuka_col", 0, -0.3f, 0, 10, 1.3f, 6, true);
+		Solid("yuka_col", 0, -0.6f, 0, 10, 1.3f, 6, true);
 		Add<col_r>(Solid("col_r", -4.5f, 1.5f, 0, 0.4f, 4, 6));
 		Add<col_l>(Solid("col_l", 4.5f, 1.5f, 0, 0.4f, 4, 6));
 
-		GameObject a = Granny("ochi", true, null);
-		GameObject b = Granny("ochi", true, a);
+		// What she makes: the floating score and the item timers.
+		GameObject[] made = { Host.Prefab("score_text"), Host.Prefab("ochi_item_t"), Host.Prefab("ochi_item_t_i5"), Host.Prefab("ochi_item_t_i7") };
+		Add<TextMesh>(made[0]);
+		Add<ScoreTextScript>(made[0]);
+		Add<ochi_item_t>(made[1]);
+		Add<ochi_item_t_i5>(made[2]);
+		Add<ochi_item_t_i7>(made[3]);
+		GameObject a = Granny("ochi", true, null, made);
+		GameObject b = Granny("ochi", true, a, made);
 		a.GetComponent<RagdollGenerator>().ragdollPrefab = b;
-		Granny("ochi", false, a);
+		Granny("ochi", false, a, made);
 		return cam;
 	}
 
@@ -138,12 +149,61 @@ public static partial class Scenes
 		obj.op_sound3 = Blank("op_sound3");
 		obj.op_sound4 = Blank("op_sound4");
 		obj.op_sound5 = Blank("op_sound5");
+		// The tap target floats above the item, over the granny's head when she uses it.
 		GameObject target = Obj("o_item" + n + "(Clone)_pos", item);
-		target.transform.localPosition = new Vector3(0, 0.5f, 0);
 		Host.Box<BoxCollider>(target, 0.4f, 0.3f, 0.4f, true);
 		Add<item7_touch>(target);
-		Add<item1>(target).oya = item;
+		GameObject above = Obj("pos", item);
+		above.transform.localPosition = new Vector3(0, 1.6f, 0);
+		Add<item1>(target).oya = above;
+		if (n == 3)
+		{
+			Add<item3>(item).eff = Obj("eff", item, false);
+		}
+		else if (n == 6)
+		{
+			Add<Animator>(item);
+			item4 wheel = Add<item4>(item);
+			wheel.text_all = Obj("text_all", item);
+			for (int i = 0; i < 8; i++) Add<TextMesh>(Obj("prize" + i, wheel.text_all));
+			wheel.item_s4 = Blank("item_s4");
+			wheel.item_s4_2 = Blank("item_s4_2");
+		}
+		else if (n == 7)
+		{
+			GameObject cannon = Obj("item07_m", item);
+			cannon.transform.localPosition = new Vector3(0, 0.4f, 0);
+			Host.Box<BoxCollider>(cannon, 0.5f, 0.5f, 0.5f);
+			Add<Animator>(cannon);
+			item5_mot m = Add<item5_mot>(cannon);
+			m.p_obj = item;
+			m.eff_pos = Obj("eff_pos", cannon);
+			m.taihou_eff = Blank("taihou_eff");
+			m.v_se = Blank("v_se");
+		}
+		else if (n == 8)
+		{
+			Add<item8>(item);
+		}
 		return item;
+	}
+
+	/// <summary>
+	/// The grandpa, and jiji_yobidashi, whose overlay jiji_g1 follows his Hips.
+	/// </summary>
+	static void Grandpa()
+	{
+		GameObject jiji = Obj("jiji");
+		jiji.tag = "jiji_main";
+		Host.Place(jiji, -2.5f, 0, -1);
+		GameObject hips = Obj("Hips", jiji);
+		hips.transform.localPosition = new Vector3(0, 0.9f, 0);
+		Host.Box<BoxCollider>(hips, 0.3f, 0.3f, 0.3f);
+		GameObject overlay = Host.Prefab("jiji_g1");
+		Add<Animator>(overlay);
+		jiji_pos follow = Add<jiji_pos>(overlay);
+		follow.jiji_mot1 = Add<jiji_mot1>(overlay);
+		Add<jiji_yobidashi>(Obj("jiji_yobidashi")).jiji_g1 = overlay;
 	}
 
 	/// <summary>

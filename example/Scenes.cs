@@ -119,6 +119,7 @@ public static partial class Scenes
 		Chest(Room());
 		Bubbles();
 		Tutorial();
+		Grandpa();
 	}
 
 	/// <summary>

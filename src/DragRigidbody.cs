@@ -4,7 +4,10 @@ using UnityEngine;
 /// The granny's controller. A press on one of her bones lifts her (mochiage) while main_tuto_rock
 /// is 1 and the chest is closed, and she follows the pointer; let go, she becomes a ragdoll through
 /// release_syori. The ragdoll carries this script too: once return_model sees her land it sets
-/// rot_f_f (she is set upright), and 1.5 s later basestate_flag (she is back in her base state).
+/// rot_f_f (she is set upright), and 1.5 s later basestate_flag (she goes back to her base state,
+/// which takes a second, in which no item is handed to her). An item handed over by
+/// takara_item_obj (item_mode_b 1) makes her walk to item_pos and use it (item_mode_b 2) until its
+/// timer runs out or the item ends its use.
 /// </summary>
 public class DragRigidbody : MonoBehaviour {
 
@@ -24,9 +27,27 @@ public class DragRigidbody : MonoBehaviour {
 	public int score_color;
 	public int zpow;
 
+	// The floating score text, and the use timers: ochi_item_t, ochi_item_t_i5 for the cannon
+	// (item 7), ochi_item_t_i7 for the return item (item 8).
+	public GameObject score_text;
+	public GameObject item_t;
+	public GameObject item_t5;
+	public GameObject item_t7;
+
 	score_t score;
 	Animator anim;
 	RagdollHelper RagdollHelper;
+	takara_master takara_master;
+	hukidashi_m hukidashi_m;
+	CameraMove CameraMove;
+
+	bool modori;
+
+	//使っているアイテム
+	int tukai;
+	GameObject timer;
+	GameObject eff_i;
+	int item4_kaisu;
 
 	//骨
 	Transform Hips;
@@ -55,6 +76,9 @@ public class DragRigidbody : MonoBehaviour {
 
 	void Start () {
 		score = GameObject.Find ("score").GetComponent<score_t> ();
+		takara_master = GameObject.Find ("takara").GetComponent<takara_master> ();
+		hukidashi_m = GameObject.Find ("hukidashi_m").GetComponent<hukidashi_m> ();
+		CameraMove = GameObject.Find ("camera_maneger").GetComponent<CameraMove> ();
 		// A granny in the room stands; a ragdoll just made by RagdollGenerator (retarn_state
 		// still set) falls limp.
 		RagdollHelper.ragdolled = GetComponent<return_model> ().retarn_state;
@@ -89,9 +113,94 @@ public class DragRigidbody : MonoBehaviour {
 			okiagari ();
 		}
 
-		if (basestate_flag) {
-			basestate_flag = false;
+		if (basestate_flag && !modori) {
+			modori = true;
 			kihon ();
+		}
+
+		// Handed an item: she walks to it on her feet.
+		if (score.item_mode_b == 1 && !walking_tra && !RagdollHelper.ragdolled) {
+			walking_tra = true;
+			foot_walk_f = true;
+			anim.Play ("walk");
+		}
+		if (walking_tra) {
+			aruku ();
+		}
+	}
+
+	/// <summary>
+	/// A step toward item_pos along the floor, turning to it; there she uses the item.
+	/// </summary>
+	void aruku(){
+		Vector3 to = new Vector3 (item_pos.x, transform.position.y, item_pos.z);
+		float dis = Vector3.Distance (transform.position, to);
+		if (dis < 0.05f) {
+			transform.position = to;
+			walking_tra = false;
+			foot_walk_f = false;
+			tukau ();
+			return;
+		}
+		transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (to - transform.position), Time.deltaTime * 5);
+		float step = Time.deltaTime * 1.2f;
+		transform.position = step < dis ? transform.position + (to - transform.position).normalized * step : to;
+	}
+
+	/// <summary>
+	/// She uses the item item_mot: it is held (state 4), she plays its motion and says its line,
+	/// the item does its own part, and a timer ends the use after 40 s. A tap on the item's
+	/// "_pos" target ends it early (item7_touch).
+	/// </summary>
+	void tukau(){
+		tukai = item_mot;
+		score.item_mode_b = 2;
+		// A second into the use another item can be handed over instead.
+		score.item_mo ();
+		takara_master.charas [tukai - 1] = 4;
+		anim.Play ("item" + tukai);
+		transform.rotation = Quaternion.Euler (0, 0, 0);
+
+		GameObject obj = GameObject.Find ("o_item" + tukai + "(Clone)");
+		GameObject target = GameObject.Find ("o_item" + tukai + "(Clone)_pos");
+		if (target != null) {
+			target.GetComponent<item7_touch> ().hit_mode = true;
+		}
+		if (item_eff != null) {
+			eff_i = Instantiate (item_eff);
+			eff_i.transform.position = item_eff_pos.position;
+		}
+
+		if (tukai == 1) {
+			hukidashi_m.huki1 ();
+		} else if (tukai == 2) {
+			hukidashi_m.huki2 ();
+		} else if (tukai == 3) {
+			obj.GetComponent<item3> ().eff_on ();
+			hukidashi_m.huki3 ();
+		} else if (tukai == 4) {
+			hukidashi_m.huki4 ();
+		} else if (tukai == 5) {
+			hukidashi_m.huki5 ();
+		} else if (tukai == 6) {
+			//車輪
+			item4_posfix = 1;
+			item4_kaisu = 0;
+			obj.GetComponent<item4> ().kaiten_i4 ();
+			hukidashi_m.huki6 ();
+		} else if (tukai == 7) {
+			// The cannon says its own line (huki7); what it returns is how she will be shot.
+			c_mochi = GameObject.Find ("item07_m").GetComponent<item5_mot> ().syoujyun (r_l ? 1 : 0);
+		} else if (tukai == 8) {
+			hukidashi_m.huki8 ();
+		}
+
+		if (tukai == 7) {
+			timer = Instantiate (item_t5);
+		} else if (tukai == 8) {
+			timer = Instantiate (item_t7);
+		} else {
+			timer = Instantiate (item_t);
 		}
 	}
 
@@ -122,8 +231,8 @@ public class DragRigidbody : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Back on her feet: the idle pose, ready to be lifted again. The tutorial's first throw
-	/// (main_tuto 1) moves it on to 2.
+	/// Back to her base state: the idle pose, ready to be lifted again, and a second later ready
+	/// to be handed an item. The tutorial's first throw (main_tuto 1) moves it on to 2.
 	/// </summary>
 	void kihon(){
 		anim.Play ("idle");
@@ -132,6 +241,12 @@ public class DragRigidbody : MonoBehaviour {
 		if (score.main_tuto == 1) {
 			score.main_tuto = 2;
 		}
+		Invoke ("kihon_f", 1.0f);
+	}
+
+	void kihon_f(){
+		basestate_flag = false;
+		modori = false;
 	}
 
 	/// <summary>
@@ -140,26 +255,124 @@ public class DragRigidbody : MonoBehaviour {
 	/// </summary>
 	public void release_syori(){
 		mochiage = false;
+		if (score.item_mode_b != 0) {
+			item_mot_flo ();
+		}
 		GetComponent<RagdollGenerator> ().Generate (transform, transform.position, zpow, c_mochi);
 		Destroy (gameObject);
 	}
 
+	/// <summary>
+	/// Her speech bubble goes.
+	/// </summary>
 	public void de_fuk(){
+		hukidashi_m.del_huki ();
 	}
+
+	/// <summary>
+	/// Back from the item motion to her idle pose.
+	/// </summary>
 	public void fw_modoshi(){
+		if (this != null) {
+			anim.Play ("idle");
+		}
 	}
-	public void i_score(int score, string text, Vector3 scale, int color){
-	}
-	public void item3_modoshi(){
-	}
-	public void item7_modoshi(){
-	}
-	public void item_mot_flo(){
-	}
+
+	/// <summary>
+	/// The item she was using stops being used: its timer and return target go, and it is back in
+	/// the room (state 2). A new item may already be handed over, so the use's flags stay. The
+	/// wheel and the cannon call this after she has been launched, when this model is gone.
+	/// </summary>
 	public void mot_item_modoshi(){
+		if (timer != null) {
+			// Switched off first, so the timer does not run again in this frame.
+			timer.SetActive (false);
+			Destroy (timer);
+		}
+		GameObject target = GameObject.Find ("o_item" + tukai + "(Clone)_pos");
+		if (target != null) {
+			target.GetComponent<item7_touch> ().hit_mode = false;
+		}
+		if (tukai > 0 && takara_master.charas [tukai - 1] == 4) {
+			takara_master.charas [tukai - 1] = 2;
+		}
+		tukai = 0;
+		item4_posfix = 0;
+		fw_modoshi ();
 	}
+
+	/// <summary>
+	/// The use is over: the motion is off, the item and its flags are free, and she goes back to
+	/// her base state (so the tap that ended the use does not hand the item over again). The
+	/// tutorial's first use (main_tuto 11) moves it on to 12.
+	/// </summary>
+	public void item_mot_flo(){
+		mot_item_modoshi ();
+		item_mot = 0;
+		walking_tra = false;
+		foot_walk_f = false;
+		basestate_flag = true;
+		score.item_mode_b = 0;
+		score.item_lock = 0;
+		score.obj_mot_end = false;
+		CameraMove.cansel_cam ();
+		if (score.main_tuto == 11) {
+			score.main_tuto = 12;
+		}
+	}
+
+	/// <summary>
+	/// Item 3's end: its effect goes off.
+	/// </summary>
+	public void item3_modoshi(){
+		GameObject obj = GameObject.Find ("o_item3(Clone)");
+		if (obj != null) {
+			obj.GetComponent<item3> ().eff.SetActive (false);
+		}
+		item_mot_flo ();
+	}
+
+	/// <summary>
+	/// The ends of the cannon (item 7: it can no longer be fired) and of the return item (item 8:
+	/// it turns back).
+	/// </summary>
+	public void item7_modoshi(){
+		if (tukai == 7) {
+			GameObject.Find ("item07_m").GetComponent<item5_mot> ().col_fal ();
+		} else if (tukai == 8) {
+			GameObject.Find ("o_item8(Clone)").GetComponent<item8> ().modori = 1;
+		}
+		item_mot_flo ();
+	}
+
+	/// <summary>
+	/// A score text floating up from her, and the points added to the total gold.
+	/// </summary>
+	public void i_score(int score, string text, Vector3 scale, int color){
+		GameObject t = Instantiate (score_text);
+		t.transform.position = Hips.position;
+		t.transform.localScale = scale;
+		TextMesh label = t.GetComponent<TextMesh> ();
+		label.text = text;
+		label.color = color == 1 ? new Color (1, 0.8f, 0, 1) : Color.white;
+		this.score.gold_t = this.score.gold_t + score;
+		PlayerPrefs.SetInt ("gold_t", this.score.gold_t);
+	}
+
+	/// <summary>
+	/// Called every physics step while the wheel slows: riding it pays 1 gold every 20 steps.
+	/// </summary>
 	public void score_item4h(){
+		item4_kaisu = item4_kaisu + 1;
+		if (item4_kaisu % 20 == 0) {
+			i_score (1, "+1", new Vector3 (0.2f, 0.15f, 0.2f), 0);
+		}
 	}
+
+	/// <summary>
+	/// Being shot from the cannon pays 10 gold.
+	/// </summary>
 	public void score_item5h(){
+		i_score (10, "+10", new Vector3 (0.4f, 0.3f, 0.4f), 1);
 	}
 }

@@ -112,8 +112,8 @@ public class hukidashi_m : MonoBehaviour {
 		
 		GetComponent<AudioSource>().Stop();
 			
-		// r_l is reset to 0 so the bubble sits on ochi. huki5 keeps the current r_l, so a value of
-		// 5 speaks from kinoko.
+		// r_l is reset to 0 so the bubble sits on ochi. huki5, huki7 and huki8 keep the current r_l,
+		// so a value of 5 speaks from kinoko, and 3 or 4 (set by item5_mot) puts it beside the Hips.
 		StartCoroutine(umidashi(1.0f,h01,r_l));
 		
 		
@@ -144,7 +144,7 @@ public class hukidashi_m : MonoBehaviour {
 		
 		
 		GetComponent<AudioSource>().Stop();
-		StartCoroutine(umidashi(1.0f,h08,0));
+		StartCoroutine(umidashi(1.0f,h08,r_l));
 		
 		
 		
@@ -172,7 +172,7 @@ public class hukidashi_m : MonoBehaviour {
 		
 		
 		GetComponent<AudioSource>().Stop();
-		StartCoroutine(umidashi(0f,h07,0));
+		StartCoroutine(umidashi(0f,h07,r_l));
 		
 		
 		

@@ -14,12 +14,23 @@ public class GrannyTests
 		return Granny().transform.Find("Hips").position;
 	}
 
+	/// <summary>
+	/// Presses on her hips (the grandpa has a Hips too).
+	/// </summary>
+	public static void PressHer(Game game)
+	{
+		Vector3 p = Host.ScreenPoint(Granny().transform.Find("Hips").gameObject).Value;
+		game.Run("press " + p.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.y.ToString(System.Globalization.CultureInfo.InvariantCulture));
+	}
+
 	[Fact]
 	public void SheIsCarriedThrownAndGetsUpOnTheFloor()
 	{
 		using (Game game = new Game(Game.Home()))
 		{
-			game.Run("scene main", "press Hips", "move 200 500");
+			game.Run("scene main");
+			PressHer(game);
+			game.Run("move 200 500");
 			GameObject standing = Granny();
 			Assert.True(standing.GetComponent<DragRigidbody>().mochiage);
 			Assert.True(Hips().y > 1.5f);
@@ -39,7 +50,7 @@ public class GrannyTests
 			game.Run("wait 1.6");
 			Assert.False(ragdoll.GetComponent<RagdollHelper>().ragdolled);
 			Assert.Equal("idle", Host.State(ragdoll.GetComponent<Animator>()));
-			game.Run("press Hips");
+			PressHer(game);
 			Assert.True(ragdoll.GetComponent<DragRigidbody>().mochiage);
 		}
 	}

@@ -2,8 +2,8 @@
 // gravity) each fixed step, forces follow ForceMode, a SpringJoint pulls its connected body toward
 // itself, colliders are world boxes whose overlaps send the trigger and collision messages (no
 // bouncing, no pushing apart; only a body falling onto a fixed collider comes to rest on its top,
-// as on a floor), and Raycast finds the nearest box a ray crosses. Camera turns screen points into
-// rays on a fixed screen.
+// as on a floor, and slides to a stop there), and Raycast finds the nearest box a ray crosses.
+// Camera turns screen points into rays on a fixed screen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -132,10 +132,12 @@ namespace UnityEngine
 	{
 	}
 
+	/// <summary>
+	/// Pulls its connected body toward itself, damped so that it does not swing past.
+	/// </summary>
 	public class SpringJoint : Joint
 	{
 		public float spring { get; set; } = 10;
-		internal float damper = 0.2f;
 	}
 
 	public struct Ray
@@ -220,7 +222,7 @@ namespace UnityEngine
 				if (c is SpringJoint j && j.connectedBody != null && !j.connectedBody.destroyed && j.gameObject.activeInHierarchy)
 				{
 					Rigidbody b = j.connectedBody;
-					b.push = b.push + (j.transform.position - b.transform.position) * j.spring - b.velocity * j.damper;
+					b.push = b.push + (j.transform.position - b.transform.position) * j.spring - b.velocity * (2 * (float)Math.Sqrt(j.spring));
 				}
 			}
 			foreach (Component c in Engine.live)
@@ -230,7 +232,17 @@ namespace UnityEngine
 				if (r.useGravity) v = v + gravity * dt;
 				r.push = Vector3.zero;
 				Vector3 step = v * dt;
-				if (v.y < 0 && Lands(r, ref step)) v.y = 0;
+				if (v.y < 0 && Lands(r, ref step))
+				{
+					// Friction on the floor (0.6 of its weight) slows it down to a stop.
+					v.y = 0;
+					float slide = (float)Math.Sqrt(v.x * v.x + v.z * v.z);
+					float keep = slide > 0 ? Math.Max(0, slide - 0.6f * 9.81f * dt) / slide : 0;
+					v.x *= keep;
+					v.z *= keep;
+					step.x = v.x * dt;
+					step.z = v.z * dt;
+				}
 				r.velocity = v;
 				moves.Add((r, r.transform.position + step));
 				if (r.spin.magnitude > 0)
