@@ -21,6 +21,7 @@ public static partial class Scenes
 		Host.Scene("shop2", Shop2);
 		Host.Scene("ending", Ending);
 		Host.Scene("end_full", EndFull);
+		Host.Scene("neko", Neko);
 	}
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true)

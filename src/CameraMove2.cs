@@ -781,18 +781,22 @@ public class CameraMove2 : MonoBehaviour
 	}
 	void tuto25k()
 	{
+		tuto_m.transform.Find("t25").gameObject.SetActive(true);
 	}
 	void tuto27k()
 	{
+		tuto_m.transform.Find("t27").gameObject.SetActive(true);
 	}
 	void tuto3k()
 	{
 	}
 	void tuto6k()
 	{
+		tuto_m.transform.Find("t6").gameObject.SetActive(true);
 	}
 	void tuto7k()
 	{
+		tuto_m.transform.Find("t7").gameObject.SetActive(true);
 	}
 
 	/// <summary>
@@ -1600,9 +1604,12 @@ public class CameraMove2 : MonoBehaviour
 			Vector3 myAngles = Quaternion.LookRotation(item_pos - neko_model.transform.position).eulerAngles;
 			myAngles.x = 0;
 			myAngles.z = 0;
+			neko_model.transform.rotation = Quaternion.Slerp(neko_model.transform.rotation, Quaternion.Euler(myAngles), Time.deltaTime * 3);
 		}
 		else if (walking_rot == 2)
 		{
+			// Arrived, the cat turns to the front (neko1.rot_syoki) until array_rot starts the use.
+			this.neko1.rot_syoki = true;
 			array_rot();
 		}
 

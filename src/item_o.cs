@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Behaviour for a spawned item object: landing effect, floor contact flag, animator pulses and,
-/// for o_item6 and o_item8 clones, random wandering.
+/// for o_item_6 and o_item_8 clones, random wandering.
 /// </summary>
 public class item_o : MonoBehaviour
 {
@@ -247,15 +247,15 @@ public class item_o : MonoBehaviour
             }
         }
 
-        // o_item6 turns for 2-3 s before walking. o_item8 starts walking at once while still
+        // o_item_6 turns for 2-3 s before walking. o_item_8 starts walking at once while still
         // turning.
-        if (transform.name == "o_item6(Clone)")
+        if (transform.name == "o_item_6(Clone)")
         {
             rot_y_timing = Random.Range(2.0f, 3.0f);
             Invoke("rot_f", rot_y_timing);
             ai_rot_s = true;
         }
-        else if (transform.name == "o_item8(Clone)")
+        else if (transform.name == "o_item_8(Clone)")
         {
             rot_f();
             ai_rot_s = true;
@@ -268,16 +268,16 @@ public class item_o : MonoBehaviour
 
     void rot_f()
     {
-        if (transform.name == "o_item6(Clone)")
+        if (transform.name == "o_item_6(Clone)")
         {
             ai_rot_s = false;
         }
-        else if (transform.name == "o_item8(Clone)")
+        else if (transform.name == "o_item_8(Clone)")
         {
         }
 
 
-        // Walk lasts 0.5-1 s. o_item6 then waits 1-3 s before its next turn, while o_item8 turns
+        // Walk lasts 0.5-1 s. o_item_6 then waits 1-3 s before its next turn, while o_item_8 turns
         // again immediately.
         rot_y_timing = Random.Range(0.5f, 1f);
         ai_walk_s = true;
@@ -287,13 +287,13 @@ public class item_o : MonoBehaviour
 
     void walk_fo()
     {
-        if (transform.name == "o_item6(Clone)")
+        if (transform.name == "o_item_6(Clone)")
         {
             ai_walk_s = false;
             taiki_t = Random.Range(1.0f, 3.0f);
             Invoke("taiki_f", taiki_t);
         }
-        else if (transform.name == "o_item8(Clone)")
+        else if (transform.name == "o_item_8(Clone)")
         {
             taiki_f();
         }

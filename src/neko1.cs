@@ -227,6 +227,7 @@ public class neko1 : MonoBehaviour {
 
 	void Update () {
 		if (ai_rot_s) {
+			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler (0.0f, rot_y_r, 0.0f), Time.deltaTime * 3);
 		}
 		if (ai_walk_s) {
 
@@ -247,6 +248,7 @@ public class neko1 : MonoBehaviour {
 		}
 
 		if (rot_syoki) {
+			transform.rotation = Quaternion.Slerp (transform.rotation, Quaternion.Euler (0.0f, 0.0f, 0.0f), Time.deltaTime * 3);
 		}
 	}
 

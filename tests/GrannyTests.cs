@@ -17,7 +17,7 @@ public class GrannyTests
 	/// <summary>
 	/// Presses on her hips (the grandpa has a Hips too).
 	/// </summary>
-	public static void PressHer(Game game)
+	internal static void PressHer(Game game)
 	{
 		Vector3 p = Host.ScreenPoint(Granny().transform.Find("Hips").gameObject).Value;
 		game.Run("press " + p.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.y.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -96,7 +96,7 @@ public class GrannyTests
 			game.Run("scene main");
 			Granny().transform.position = new Vector3(-4.2f, 0, 0);
 			Game.Find("MainCamera").transform.position = new Vector3(-3, 1.45f, 5.5f);
-			game.Run("press Hips", "wait 0.05");
+			game.Run("press Hips");
 			Assert.True(Game.Get<col_r>("col_r").col_touch);
 			game.Run("release");
 			Assert.False(Game.Get<BoxCollider>("col_r").enabled);

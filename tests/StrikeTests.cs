@@ -10,7 +10,7 @@ public class StrikeTests
 	/// <summary>
 	/// The enemies on the field (not the ball pickups).
 	/// </summary>
-	public static List<ene> Enemies()
+	internal static List<ene> Enemies()
 	{
 		return Host.Objects.Where(go => go.tag == "ene" && Host.Active(go)).Select(go => go.GetComponent<ene>()).ToList();
 	}
@@ -18,7 +18,7 @@ public class StrikeTests
 	/// <summary>
 	/// Presses, drags back by (dx, dy) pixels and lets go.
 	/// </summary>
-	public static string Flick(Game game, float dx, float dy)
+	internal static string Flick(Game game, float dx, float dy)
 	{
 		return game.Run("press 320 400", "move " + (320 + dx).ToString(CultureInfo.InvariantCulture) + " " + (400 + dy).ToString(CultureInfo.InvariantCulture), "release");
 	}
@@ -26,7 +26,7 @@ public class StrikeTests
 	/// <summary>
 	/// A flick that sends the balls from the player straight at this spot.
 	/// </summary>
-	public static void Aim(Game game, Vector3 at)
+	internal static void Aim(Game game, Vector3 at)
 	{
 		Vector3 from = Game.Find("taisou_low").transform.position;
 		Flick(game, -(at.x - from.x) / (at.z + 9.5f) * 100, -100);

@@ -74,10 +74,15 @@ namespace UnityEngine
 			return new GameObject(name, null, true);
 		}
 
-		public static T Box<T>(GameObject go, float x, float y, float z, bool trigger = false) where T : Collider, new()
+		/// <summary>
+		/// A collider of that size (a sphere's too, as its box), centred on the object or raised by
+		/// lift.
+		/// </summary>
+		public static T Box<T>(GameObject go, float x, float y, float z, bool trigger = false, float lift = 0) where T : Collider, new()
 		{
 			T c = go.AddComponent<T>();
 			c.size = new Vector3(x, y, z);
+			c.center = new Vector3(0, lift, 0);
 			c.isTrigger = trigger;
 			return c;
 		}
@@ -97,10 +102,14 @@ namespace UnityEngine
 			Application.language = language;
 		}
 
+		/// <summary>
+		/// Puts the pointer down there for two frames, the shortest a finger touches.
+		/// </summary>
 		public static void Press(float x, float y)
 		{
 			Input.pointer = new Vector3(x, y, 0);
 			Input.pressed = true;
+			Frame();
 			Frame();
 		}
 

@@ -1,8 +1,9 @@
 // Stand-in for Unity's physics, kept minimal: non-kinematic bodies move by their velocity (and
 // gravity) each fixed step, forces follow ForceMode, a SpringJoint pulls its connected body toward
 // itself, colliders are world boxes whose overlaps send the trigger and collision messages (no
-// bouncing, no pushing apart; only a body falling onto a fixed collider comes to rest on its top,
-// as on a floor, and slides to a stop there), and Raycast finds the nearest box a ray crosses.
+// bouncing, no pushing apart; only a body falling onto, or half into, a fixed collider comes to rest
+// on its top, as on a floor, and slides to a stop there), and Raycast finds the nearest box a ray
+// crosses.
 // Camera turns screen points into rays on a fixed screen.
 using System;
 using System.Collections.Generic;
@@ -232,7 +233,7 @@ namespace UnityEngine
 				if (r.useGravity) v = v + gravity * dt;
 				r.push = Vector3.zero;
 				Vector3 step = v * dt;
-				if (v.y < 0 && Lands(r, ref step))
+				if (v.y <= 0 && Lands(r, ref step))
 				{
 					// Friction on the floor (0.6 of its weight) slows it down to a stop.
 					v.y = 0;
@@ -260,8 +261,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Whether the body's own colliders, falling by step, meet the top of a fixed collider (one
-		/// without a body, not a trigger) under them; if so, step ends on that top.
+		/// Whether the body's own colliders, moved by step, end up on or in the top of a fixed
+		/// collider (one without a body, not a trigger) that their middle is above; if so, step
+		/// ends on that top.
 		/// </summary>
 		static bool Lands(Rigidbody r, ref Vector3 step)
 		{
@@ -275,7 +277,7 @@ namespace UnityEngine
 					if (!(c is Collider floor) || floor.isTrigger || !floor.Works || floor.body != null) continue;
 					floor.Box(out Vector3 fmin, out Vector3 fmax);
 					if (max.x + step.x < fmin.x || min.x + step.x > fmax.x || max.z + step.z < fmin.z || min.z + step.z > fmax.z) continue;
-					if (min.y < fmax.y - 0.01f || min.y + step.y > fmax.y) continue;
+					if ((min.y + max.y) / 2 < fmax.y - 0.01f || min.y + step.y > fmax.y) continue;
 					step.y = fmax.y - min.y;
 					landed = true;
 				}
