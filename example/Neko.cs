@@ -50,13 +50,8 @@ public static partial class Scenes
 	static void Neko()
 	{
 		CameraMove2 cam = Add<CameraMove2>(Obj("camera_maneger"));
-		GameObject eye = Obj("MainCamera", cam.gameObject);
-		eye.tag = "MainCamera";
-		Host.Place(eye, 0, 0.7f, 5.5f);
-		Host.Turn(eye, 0, 180, 0);
-		cam.MainCamera = Add<Camera>(eye);
+		cam.MainCamera = Eye(cam.gameObject, 0.7f);
 		cam.MainCamera.fieldOfView = 35;
-		Add<Rigidbody>(eye).useGravity = false;
 		cam.MainCamera2 = Add<Camera>(Obj("MainCamera2", cam.gameObject));
 		cam.MainCamera2.fieldOfView = 35;
 		cam.t_ui = Obj("t_ui");
@@ -67,10 +62,7 @@ public static partial class Scenes
 		cam.tuch_se = Blank("tuch_se");
 		for (int n = 1; n <= 8; n++) typeof(CameraMove2).GetField("o_item" + n).SetValue(cam, CatItem(n));
 
-		Solid("yuka", 0, -0.5f, 0, 10, 1, 6);
-		Solid("yuka_col", 0, -0.6f, 0, 10, 1.3f, 6, true);
-		Add<col_r>(Solid("col_r", -3.5f, 1.5f, 0, 0.4f, 4, 6));
-		Add<col_l>(Solid("col_l", 3.5f, 1.5f, 0, 0.4f, 4, 6));
+		Floor(3.5f);
 
 		GameObject ragdoll = Host.Prefab("neko_rag");
 		Add<Animator>(ragdoll);
@@ -112,10 +104,7 @@ public static partial class Scenes
 			System.Reflection.FieldInfo field = typeof(tuto_m).GetField(name);
 			if (field != null) field.SetValue(m, step);
 		}
-		foreach (string hand in new[] { "handt3", "handt4", "handt7", "handt81", "handt82", "handt83", "handt9", "handt10" })
-		{
-			typeof(tuto_m).GetField(hand).SetValue(m, Obj(hand, m.gameObject, false));
-		}
+		Hands(m);
 		cam.tuto_m = m;
 	}
 }

@@ -42,23 +42,51 @@ public static partial class Scenes
 	}
 
 	/// <summary>
+	/// The camera the room is seen through ("MainCamera", which a swipe moves by its body), at
+	/// height y and z 5.5, looking toward -z.
+	/// </summary>
+	static Camera Eye(GameObject manager, float y)
+	{
+		GameObject eye = Obj("MainCamera", manager);
+		eye.tag = "MainCamera";
+		Host.Place(eye, 0, y, 5.5f);
+		Host.Turn(eye, 0, 180, 0);
+		Add<Rigidbody>(eye).useGravity = false;
+		return Add<Camera>(eye);
+	}
+
+	/// <summary>
+	/// The floor (its top at y 0) with the trigger yuka_col at its top, and the walls col_r and
+	/// col_l at x -wall and x wall.
+	/// </summary>
+	static void Floor(float wall)
+	{
+		Solid("yuka", 0, -0.5f, 0, 10, 1, 6);
+		Solid("yuka_col", 0, -0.6f, 0, 10, 1.3f, 6, true);
+		Add<col_r>(Solid("col_r", -wall, 1.5f, 0, 0.4f, 4, 6));
+		Add<col_l>(Solid("col_l", wall, 1.5f, 0, 0.4f, 4, 6));
+	}
+
+	/// <summary>
+	/// The tutorial's pointing hands.
+	/// </summary>
+	static void Hands(tuto_m m)
+	{
+		foreach (string hand in new[] { "handt3", "handt4", "handt7", "handt81", "handt82", "handt83", "handt9", "handt10" })
+		{
+			typeof(tuto_m).GetField(hand).SetValue(m, Obj(hand, m.gameObject, false));
+		}
+	}
+
+	/// <summary>
 	/// The room: camera, floor, walls and the granny (two ragdoll prefabs that make each other,
 	/// and one granny standing).
 	/// </summary>
 	static CameraMove Room()
 	{
 		CameraMove cam = Add<CameraMove>(Obj("camera_maneger"));
-		GameObject eye = Obj("MainCamera", cam.gameObject);
-		eye.tag = "MainCamera";
-		Host.Place(eye, 0, 1.45f, 5.5f);
-		Host.Turn(eye, 0, 180, 0);
-		cam.MainCamera = Add<Camera>(eye);
-		Add<Rigidbody>(eye).useGravity = false;
-
-		Solid("yuka", 0, -0.5f, 0, 10, 1, 6);
-		Solid("yuka_col", 0, -0.6f, 0, 10, 1.3f, 6, true);
-		Add<col_r>(Solid("col_r", -4.5f, 1.5f, 0, 0.4f, 4, 6));
-		Add<col_l>(Solid("col_l", 4.5f, 1.5f, 0, 0.4f, 4, 6));
+		cam.MainCamera = Eye(cam.gameObject, 1.45f);
+		Floor(4.5f);
 
 		// What she makes: the floating score and the item timers.
 		GameObject[] made = { Host.Prefab("score_text"), Host.Prefab("ochi_item_t"), Host.Prefab("ochi_item_t_i5"), Host.Prefab("ochi_item_t_i7") };
@@ -256,9 +284,6 @@ public static partial class Scenes
 			f.s_se = Blank("s_se");
 			typeof(tuto_m).GetField("t" + n).SetValue(m, step);
 		}
-		foreach (string hand in new[] { "handt3", "handt4", "handt7", "handt81", "handt82", "handt83", "handt9", "handt10" })
-		{
-			typeof(tuto_m).GetField(hand).SetValue(m, Obj(hand, m.gameObject, false));
-		}
+		Hands(m);
 	}
 }
