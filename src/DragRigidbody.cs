@@ -166,9 +166,11 @@ public class DragRigidbody : MonoBehaviour {
 		if (target != null) {
 			target.GetComponent<item7_touch> ().hit_mode = true;
 		}
+		// Only item 5 hands over an effect, so it is spent with this use.
 		if (item_eff != null) {
 			eff_i = Instantiate (item_eff);
 			eff_i.transform.position = item_eff_pos.position;
+			item_eff = null;
 		}
 
 		if (tukai == 1) {
@@ -184,7 +186,6 @@ public class DragRigidbody : MonoBehaviour {
 			hukidashi_m.huki5 ();
 		} else if (tukai == 6) {
 			//車輪
-			item4_posfix = 1;
 			item4_kaisu = 0;
 			obj.GetComponent<item4> ().kaiten_i4 ();
 			hukidashi_m.huki6 ();
@@ -297,7 +298,6 @@ public class DragRigidbody : MonoBehaviour {
 			takara_master.charas [tukai - 1] = 2;
 		}
 		tukai = 0;
-		item4_posfix = 0;
 		fw_modoshi ();
 	}
 

@@ -38,7 +38,6 @@ namespace UnityEngine
 		}
 
 		public static string Level { get { return Application.level; } }
-		public static float Now { get { return Time.now; } }
 		public static List<string> Errors { get { return Engine.errors; } }
 
 		public static void Frame()
