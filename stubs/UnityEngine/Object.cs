@@ -54,16 +54,6 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public override bool Equals(object o)
-		{
-			return o is Object other ? this == other : o == null && destroyed;
-		}
-
-		public override int GetHashCode()
-		{
-			return base.GetHashCode();
-		}
-
 		public override string ToString()
 		{
 			return name + " (" + GetType().Name + ")";
