@@ -7,9 +7,9 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	static GameObject Solid(string name, float x, float y, float z, float sx, float sy, float sz, bool trigger = false, GameObject parent = null)
+	static GameObject Solid(string name, float x, float y, float z, float sx, float sy, float sz, bool trigger = false)
 	{
-		GameObject go = Obj(name, parent);
+		GameObject go = Obj(name);
 		Host.Place(go, x, y, z);
 		Host.Box<BoxCollider>(go, sx, sy, sz, trigger);
 		return go;

@@ -188,7 +188,7 @@ namespace UnityEngine
 			go.self = src.self;
 			pairs[src] = go;
 			pairs[src.transform] = go.transform;
-			src.transform.CopyTo(go.transform, null);
+			src.transform.CopyTo(go.transform);
 			for (int i = 1; i < src.components.Count; i++)
 			{
 				Component c = (Component)Activator.CreateInstance(src.components[i].GetType(), true);
@@ -218,7 +218,7 @@ namespace UnityEngine
 					f.SetValue(dst, Remap(f.GetValue(src), map));
 				}
 			}
-			src.CopyTo(dst, map);
+			src.CopyTo(dst);
 		}
 
 		static object Remap(object value, Func<object, object> map)
@@ -272,7 +272,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject go in objects.ToArray())
 			{
-				if (go.transform.parent == null && !go.transform.root.gameObject.kept) Kill(go);
+				if (go.transform.parent == null && !go.kept) Kill(go);
 			}
 			Sweep();
 			updates.Clear();

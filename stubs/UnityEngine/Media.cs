@@ -40,7 +40,7 @@ namespace UnityEngine
 			return new AnimatorStateInfo { hash = StringToHash("Base Layer." + state) };
 		}
 
-		internal override void CopyTo(Component copy, Func<object, object> map)
+		internal override void CopyTo(Component copy)
 		{
 			((Animator)copy).bools = new Dictionary<string, bool>(bools);
 		}

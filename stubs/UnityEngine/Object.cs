@@ -82,7 +82,7 @@ namespace UnityEngine
 		/// Engine components copy their state to a clone here; scripts get their fields copied by
 		/// Engine.Clone.
 		/// </summary>
-		internal virtual void CopyTo(Component copy, Func<object, object> map)
+		internal virtual void CopyTo(Component copy)
 		{
 		}
 	}

@@ -129,7 +129,7 @@ namespace UnityEngine
 			return children.ToArray().GetEnumerator();
 		}
 
-		internal override void CopyTo(Component copy, Func<object, object> map)
+		internal override void CopyTo(Component copy)
 		{
 			Transform t = (Transform)copy;
 			t.local = local;
