@@ -56,8 +56,8 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The floor (its top at y 0) with the trigger yuka_col at its top, and the walls col_r and
-	/// col_l at x -wall and x wall.
+	/// The floor (its top at y 0) with the trigger yuka_col at its top, the walls col_r and col_l
+	/// at x -wall and x wall, and a ceiling on them that keeps a shot from the cannon in the room.
 	/// </summary>
 	static void Floor(float wall)
 	{
@@ -65,6 +65,7 @@ public static partial class Scenes
 		Solid("yuka_col", 0, -0.6f, 0, 10, 1.3f, 6, true);
 		Add<col_r>(Solid("col_r", -wall, 1.5f, 0, 0.4f, 4, 6));
 		Add<col_l>(Solid("col_l", wall, 1.5f, 0, 0.4f, 4, 6));
+		Solid("tenjyou", 0, 3.7f, 0, 10, 0.4f, 6);
 	}
 
 	/// <summary>

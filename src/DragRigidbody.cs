@@ -188,7 +188,7 @@ public class DragRigidbody : MonoBehaviour {
 			//車輪
 			item4_kaisu = 0;
 			obj.GetComponent<item4> ().kaiten_i4 ();
-			hukidashi_m.huki6 ();
+			hukidashi_m.h_6on ();
 		} else if (tukai == 7) {
 			// The cannon says its own line (huki7); what it returns is how she will be shot.
 			c_mochi = GameObject.Find ("item07_m").GetComponent<item5_mot> ().syoujyun (r_l ? 1 : 0);
@@ -264,10 +264,15 @@ public class DragRigidbody : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Her speech bubble goes.
+	/// Her line closes: the wheel's floats off, kept for its next ride (h_6on), any other says its
+	/// last words and goes (h_42).
 	/// </summary>
 	public void de_fuk(){
-		hukidashi_m.del_huki ();
+		if (tukai == 6) {
+			hukidashi_m.h_6off ();
+		} else {
+			hukidashi_m.h_42 ();
+		}
 	}
 
 	/// <summary>
@@ -280,11 +285,14 @@ public class DragRigidbody : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The item she was using stops being used: its timer and return target go, and it is back in
-	/// the room (state 2). A new item may already be handed over, so the use's flags stay. The
+	/// The item she was using stops being used: her line closes, its timer and return target go,
+	/// and it is back in the room (state 2). A new item may already be handed over, so the use's flags stay. The
 	/// wheel and the cannon call this after she has been launched, when this model is gone.
 	/// </summary>
 	public void mot_item_modoshi(){
+		if (tukai > 0) {
+			de_fuk ();
+		}
 		if (timer != null) {
 			// Switched off first, so the timer does not run again in this frame.
 			timer.SetActive (false);

@@ -66,6 +66,7 @@ public class ItemTests
 			Assert.Equal("idle", Host.State(Granny().GetComponent<Animator>()));
 			Assert.False(Game.Shown("ochi_item_t(Clone)"));
 			game.Run("wait 1.2");
+			Assert.False(Game.Shown("hukidashi_top1(Clone)"));
 			Assert.Equal(0, game.Score.item_mode_b);
 			Use(game, 1);
 			Assert.Equal(4, States()[0]);
@@ -90,7 +91,7 @@ public class ItemTests
 	}
 
 	[Fact]
-	public void TheWheelStopsOnAPrizeAndPaysItThenThrowsHer()
+	public void TheWheelStopsOnAPrizeAndPaysItThenThrowsHerAndItsLineComesBackOnTheNextRide()
 	{
 		using (Game game = Placed(6))
 		{
@@ -103,11 +104,19 @@ public class ItemTests
 			Assert.Equal(game.Score.gold_t, Game.Pref("gold_t"));
 			Assert.True(Granny().GetComponent<RagdollHelper>().ragdolled);
 			Assert.Equal(0, game.Score.item_mode_b);
+			hukidashi_t6 line = Game.Get<hukidashi_t6>("hukidashi_top6(Clone)");
+			game.Run("wait 0.1");
+			Assert.True(Host.Flag(line.GetComponent<Animator>(), "flo1"));
+			game.Run("wait 4");
+			Use(game, 6);
+			game.Run("wait 0.1");
+			Assert.True(Host.Flag(line.GetComponent<Animator>(), "restart"));
+			Assert.True(line.s_3.activeSelf);
 		}
 	}
 
 	[Fact]
-	public void TheCannonSaysItsLineBesideHerAndLaunchesHerWhenTapped()
+	public void TheCannonSaysItsLineBesideHerLaunchesHerWhenTappedAndTheShotLandsInTheRoom()
 	{
 		using (Game game = Placed(7))
 		{
@@ -120,8 +129,16 @@ public class ItemTests
 			Assert.Equal(10, Game.Pref("gold_t"));
 			Assert.True(Game.Get<item5_mot>("item07_m").taihou);
 			Assert.Equal(2, States()[6]);
-			Assert.True(Granny().transform.Find("Hips").GetComponent<Rigidbody>().velocity.y > 40);
 			Assert.Equal(0, game.Score.item_mode_b);
+			Vector3 shot = Granny().transform.Find("Hips").position;
+			Assert.True(shot.x < -4 && shot.y > 3);
+			return_model landing = Granny().GetComponent<return_model>();
+			for (int i = 0; i < 30 && !landing.hit_yuka; i++) game.Run("wait 0.1");
+			Assert.True(landing.hit_yuka);
+			game.Run("wait 1.6");
+			Assert.False(landing.GetComponent<RagdollHelper>().ragdolled);
+			GrannyTests.PressHer(game);
+			Assert.True(landing.GetComponent<DragRigidbody>().mochiage);
 		}
 	}
 

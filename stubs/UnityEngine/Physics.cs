@@ -2,7 +2,8 @@
 // gravity) each fixed step, forces follow ForceMode, a SpringJoint pulls its connected body toward
 // itself, colliders are world boxes whose overlaps send the trigger and collision messages (no
 // bouncing, no pushing apart; only a body falling onto, or half into, a fixed collider comes to rest
-// on its top, as on a floor, and slides to a stop there), and Raycast finds the nearest box a ray
+// on its top, as on a floor, and slides to a stop there, and a body that uses gravity and runs into
+// a fixed collider's side or underside stops against it), and Raycast finds the nearest box a ray
 // crosses.
 // Camera turns screen points into rays on a fixed screen.
 using System;
@@ -244,6 +245,7 @@ namespace UnityEngine
 					step.x = v.x * dt;
 					step.z = v.z * dt;
 				}
+				if (r.useGravity) Stops(r, ref step, ref v);
 				r.velocity = v;
 				moves.Add((r, r.transform.position + step));
 				if (r.spin.magnitude > 0)
@@ -283,6 +285,54 @@ namespace UnityEngine
 				}
 			}
 			return landed;
+		}
+
+		/// <summary>
+		/// Whether the body's own colliders, swept along step, would cross a side or the underside
+		/// of a fixed collider they are clear of; if so, step ends against that face and the speed
+		/// across it is lost.
+		/// </summary>
+		static void Stops(Rigidbody r, ref Vector3 step, ref Vector3 v)
+		{
+			foreach (Collider own in r.gameObject.components.OfType<Collider>())
+			{
+				if (!own.Works || own.isTrigger) continue;
+				own.Box(out Vector3 min, out Vector3 max);
+				foreach (Component c in Engine.live)
+				{
+					if (!(c is Collider wall) || wall.isTrigger || !wall.Works || wall.body != null) continue;
+					wall.Box(out Vector3 wmin, out Vector3 wmax);
+					if (Clear(min.x, max.x, step.x, wmin.x, wmax.x) || Clear(min.y, max.y, step.y, wmin.y, wmax.y) || Clear(min.z, max.z, step.z, wmin.z, wmax.z)) continue;
+					step.x = Stop(step.x, min.x, max.x, wmin.x, wmax.x, ref v.x);
+					step.y = Stop(step.y, float.NegativeInfinity, max.y, wmin.y, wmax.y, ref v.y);
+					step.z = Stop(step.z, min.z, max.z, wmin.z, wmax.z, ref v.z);
+				}
+			}
+		}
+
+		static bool Clear(float min, float max, float step, float wmin, float wmax)
+		{
+			return Math.Max(max, max + step) <= wmin || Math.Min(min, min + step) >= wmax;
+		}
+
+		/// <summary>
+		/// One axis of Stops: a step toward a face the body is clear of ends on it, and the speed
+		/// along the axis is lost (a body with no lower side, min -infinity, is never stopped going
+		/// down).
+		/// </summary>
+		static float Stop(float step, float min, float max, float wmin, float wmax, ref float v)
+		{
+			if (step > 0 && max <= wmin + 0.01f)
+			{
+				v = 0;
+				return wmin - max;
+			}
+			if (step < 0 && min >= wmax - 0.01f)
+			{
+				v = 0;
+				return wmax - min;
+			}
+			return step;
 		}
 
 		static int Depth(Transform t)
