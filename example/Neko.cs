@@ -73,7 +73,9 @@ public static partial class Scenes
 
 		GameObject cat = Host.Prefab("neko_m");
 		Add<Animator>(cat);
-		Add<Rigidbody>(cat).isKinematic = true;
+		Rigidbody body = Add<Rigidbody>(cat);
+		body.isKinematic = true;
+		body.useGravity = false;
 		Host.Box<BoxCollider>(cat, 0.6f, 0.4f, 0.8f, false, 0.25f);
 		Add<RagdollGenerator2>(cat).ragdollPrefab = ragdoll;
 		neko1 n1 = Add<neko1>(cat);

@@ -1,6 +1,7 @@
 // The example's commands (see README.md): each one acts as the player or the editor's wiring would,
 // then runs the frames that follow.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -10,6 +11,15 @@ using UnityEngine;
 public class Session
 {
 	readonly TextWriter output;
+
+	// What each command needs after its name: the fewest words, and how they read.
+	static readonly Dictionary<string, (int, string)> needs = new Dictionary<string, (int, string)>
+	{
+		["scene"] = (1, "NAME"), ["click"] = (1, "NAME"), ["hold"] = (1, "NAME"), ["free"] = (1, "NAME"),
+		["dragui"] = (3, "NAME DX DY"), ["type"] = (1, "NAME TEXT"), ["press"] = (1, "X Y or NAME"),
+		["move"] = (2, "X Y"), ["event"] = (2, "NAME METHOD [ARG]"), ["wait"] = (1, "SECONDS"),
+		["lang"] = (1, "ja or en"), ["get"] = (3, "NAME COMPONENT FIELD"),
+	};
 
 	public Session(TextWriter output)
 	{
@@ -35,6 +45,11 @@ public class Session
 	{
 		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0 || w[0].StartsWith("#")) return true;
+		if (needs.TryGetValue(w[0], out (int count, string words) need) && w.Length <= need.count)
+		{
+			output.WriteLine(w[0] + " needs " + need.words);
+			return true;
+		}
 		switch (w[0])
 		{
 			case "scene": Host.Load(w[1]); break;

@@ -1,8 +1,8 @@
 // The ball-strike game ("n_ball") and its result screen. The field runs along z: the player at
 // z -9.5 throws upward, the enemies come in rows 2.5 apart from z 11.5 (each wave is made a row
 // further back, at z 14, and steps in with the others), and the bottom row (below z -4) costs a
-// life. There is no bouncing here, so balls that leave through a side wall end
-// there, at the side parts of the "end" trigger.
+// life. There is no bouncing here, so balls that leave through a side wall end there, at the side
+// parts of the "end" trigger, which meet its back part at the walls' outer sides.
 using UnityEngine;
 
 public static partial class Scenes
@@ -70,7 +70,7 @@ public static partial class Scenes
 
 		Solid("kabe_l", -8, 1, 2, 1, 4, 30).tag = "kabe";
 		Solid("kabe_r", 8, 1, 2, 1, 4, 30).tag = "kabe";
-		Solid("end", 0, 1, 18, 15, 4, 4, true).tag = "end";
+		Solid("end", 0, 1, 18, 17, 4, 4, true).tag = "end";
 		Solid("end_l", -54, 1, 2, 91, 4, 60, true).tag = "end";
 		Solid("end_r", 54, 1, 2, 91, 4, 60, true).tag = "end";
 

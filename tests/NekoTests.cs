@@ -125,7 +125,7 @@ public class NekoTests
 	}
 
 	[Fact]
-	public void LeftAloneTheCatWandersThenSleeps()
+	public void LeftAloneTheCatWandersOnTheFloorThenSleepsAndATapWakesIt()
 	{
 		using (Game game = Unlocked())
 		{
@@ -140,6 +140,9 @@ public class NekoTests
 			}
 			Assert.True(turned > 5);
 			Assert.Equal(1, Cat().GetComponent<neko1>().nemuru);
+			Assert.Equal(0, Cat().transform.position.y, 3);
+			game.Run("press Head", "release");
+			Assert.Equal(0, Cat().GetComponent<neko1>().nemuru);
 		}
 	}
 }

@@ -97,6 +97,21 @@ public class StrikeTests
 	}
 
 	[Fact]
+	public void ABallSentDownASideLaneEndsItsTurn()
+	{
+		using (Game game = Field(new { n_ball_tuto = 100, boll_kosu = 1 }))
+		{
+			Game.Find("taisou_low").transform.position = new Vector3(-8.13f, 1, -9.5f);
+			Flick(game, 0, -100);
+			game.Run("wait 4");
+			Assert.Equal(0, Game.Get<pl>("taisou_low").ai_modo);
+			Flick(game, 0, -100);
+			game.Run("wait 0.3");
+			Assert.Equal(2, Game.Get<pl>("taisou_low").ai_modo);
+		}
+	}
+
+	[Fact]
 	public void GoldPerHitAndKillGoesUpEveryFiveTurns()
 	{
 		using (Game game = Field())
