@@ -132,6 +132,7 @@ public class push_ui : MonoBehaviour
                 PlayerPrefs.SetString("LoadingSceneName", "main");
                 Application.LoadLevel("load");
             } else if (score.retun_t == 1) {
+                score.retun_t = 0;
                 open_s();
                 FadeManager.Instance.LoadLevel("help", 0.3f);
             }

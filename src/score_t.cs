@@ -161,14 +161,15 @@ public int k_timer_on;
 
 public void no_k_point()
 {
-    datetimeString = PlayerPrefs.GetString( "k_startDateTime" );
-    // Reads back the tick count that OnApplicationQuit saved as text. If the key was never
-    // written, the string is empty and Convert.ToInt64 throws, so call this only after a quit has
-    // been recorded.
+    datetimeString = PlayerPrefs.GetString( "k_startDateTime", DateTime.Now.Ticks.ToString() );
+    // Reads back the tick count that OnApplicationQuit, or the last count here, saved as text. A
+    // time never recorded counts as now, so it pays nothing.
     k_startDateTime = System.DateTime.FromBinary (System.Convert.ToInt64 (datetimeString));
     // DateTime.Now is local time, so a change to the device clock or time zone changes the reward.
     // A clock moved backwards gives a negative gap, and no gold is paid.
     second = (DateTime.Now - k_startDateTime).TotalSeconds;//起動時間差計算
+    // The time counted here is paid up to now, so a later count starts from now.
+    PlayerPrefs.SetString( "k_startDateTime", DateTime.Now.Ticks.ToString() );
     cas_fl = (float)second;
     // Time away beyond kidou_time (4 h = 14400 s) pays a flat 3000, which is less than the 2880
     // plus the 1 gold per 5 s that an exact 4 h gap would pay.

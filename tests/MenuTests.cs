@@ -24,15 +24,20 @@ public class MenuTests
 			Assert.False(Game.Shown("au_p"));
 			game.Run("click shop_b", "wait 1");
 			Assert.Equal("shop_main", Host.Level);
+			game.Run("click retun", "wait 0.5");
+			Assert.Equal("main", Host.Level);
+			Assert.False(Game.Shown("au_p"));
+			Assert.Equal(120, Game.Pref("gold_t"));
 		}
 	}
 
 	[Theory]
+	[InlineData(-1, 0)]
 	[InlineData(5, 0)]
 	[InlineData(5 * 3600, 3000)]
-	public void AwayGoldNeedsTenSecondsAndStopsAtFourHours(int away, int paid)
+	public void AwayGoldNeedsARecordedTimeAndTenSecondsAndStopsAtFourHours(int away, int paid)
 	{
-		using (Game game = new Game(Game.Saved(new { main_tuto = 100, k_startDateTime = Ago(away) })))
+		using (Game game = new Game(away < 0 ? Game.Saved(new { main_tuto = 100 }) : Game.Saved(new { main_tuto = 100, k_startDateTime = Ago(away) })))
 		{
 			game.Run("scene main");
 			Assert.Equal(paid, game.Score.gold_t);

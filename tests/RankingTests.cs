@@ -73,6 +73,21 @@ public class RankingTests
 	}
 
 	[Fact]
+	public void TheRankingOpenedFromHelpReturnsToHelpAndHelpThenToMain()
+	{
+		using (Game game = new Game(Game.Home(new { name = "taro", name_f = 1 })))
+		{
+			game.Ranked(("taro", 3));
+			game.Run("scene help", "click ranking2", "wait 1");
+			Assert.Equal("ranking", Host.Level);
+			game.Run("click retun", "wait 0.5");
+			Assert.Equal("help", Host.Level);
+			game.Run("click retun", "wait 0.5");
+			Assert.Equal("main", Host.Level);
+		}
+	}
+
+	[Fact]
 	public void AStoreThatCannotBeReadChangesNothing()
 	{
 		using (Game game = new Game(Game.Home(new { name = "taro", name_f = 1 })))

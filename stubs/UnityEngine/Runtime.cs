@@ -181,7 +181,12 @@ namespace UnityEngine
 
 		public static string GetString(string key)
 		{
-			return All.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.String ? e.GetString() : "";
+			return GetString(key, "");
+		}
+
+		public static string GetString(string key, string defaultValue)
+		{
+			return All.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.String ? e.GetString() : defaultValue;
 		}
 	}
 
