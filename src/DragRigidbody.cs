@@ -286,8 +286,9 @@ public class DragRigidbody : MonoBehaviour {
 
 	/// <summary>
 	/// The item she was using stops being used: her line closes, its timer and return target go,
-	/// and it is back in the room (state 2). A new item may already be handed over, so the use's flags stay. The
-	/// wheel and the cannon call this after she has been launched, when this model is gone.
+	/// and it is back in the room (state 2). A new item may already be handed over, so the use's
+	/// flags stay. The wheel and the cannon call this after she has been launched, when this model
+	/// is gone.
 	/// </summary>
 	public void mot_item_modoshi(){
 		if (tukai > 0) {

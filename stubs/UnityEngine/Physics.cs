@@ -270,21 +270,33 @@ namespace UnityEngine
 		static bool Lands(Rigidbody r, ref Vector3 step)
 		{
 			bool landed = false;
+			foreach ((Vector3 min, Vector3 max, Vector3 fmin, Vector3 fmax) in Fixed(r))
+			{
+				if (max.x + step.x < fmin.x || min.x + step.x > fmax.x || max.z + step.z < fmin.z || min.z + step.z > fmax.z) continue;
+				if ((min.y + max.y) / 2 < fmax.y - 0.01f || min.y + step.y > fmax.y) continue;
+				step.y = fmax.y - min.y;
+				landed = true;
+			}
+			return landed;
+		}
+
+		/// <summary>
+		/// The world boxes of the body's own colliders, each paired with that of every fixed
+		/// collider (one without a body, not a trigger).
+		/// </summary>
+		static IEnumerable<(Vector3, Vector3, Vector3, Vector3)> Fixed(Rigidbody r)
+		{
 			foreach (Collider own in r.gameObject.components.OfType<Collider>())
 			{
 				if (!own.Works || own.isTrigger) continue;
 				own.Box(out Vector3 min, out Vector3 max);
 				foreach (Component c in Engine.live)
 				{
-					if (!(c is Collider floor) || floor.isTrigger || !floor.Works || floor.body != null) continue;
-					floor.Box(out Vector3 fmin, out Vector3 fmax);
-					if (max.x + step.x < fmin.x || min.x + step.x > fmax.x || max.z + step.z < fmin.z || min.z + step.z > fmax.z) continue;
-					if ((min.y + max.y) / 2 < fmax.y - 0.01f || min.y + step.y > fmax.y) continue;
-					step.y = fmax.y - min.y;
-					landed = true;
+					if (!(c is Collider other) || other.isTrigger || !other.Works || other.body != null) continue;
+					other.Box(out Vector3 fmin, out Vector3 fmax);
+					yield return (min, max, fmin, fmax);
 				}
 			}
-			return landed;
 		}
 
 		/// <summary>
@@ -294,19 +306,12 @@ namespace UnityEngine
 		/// </summary>
 		static void Stops(Rigidbody r, ref Vector3 step, ref Vector3 v)
 		{
-			foreach (Collider own in r.gameObject.components.OfType<Collider>())
+			foreach ((Vector3 min, Vector3 max, Vector3 wmin, Vector3 wmax) in Fixed(r))
 			{
-				if (!own.Works || own.isTrigger) continue;
-				own.Box(out Vector3 min, out Vector3 max);
-				foreach (Component c in Engine.live)
-				{
-					if (!(c is Collider wall) || wall.isTrigger || !wall.Works || wall.body != null) continue;
-					wall.Box(out Vector3 wmin, out Vector3 wmax);
-					if (Clear(min.x, max.x, step.x, wmin.x, wmax.x) || Clear(min.y, max.y, step.y, wmin.y, wmax.y) || Clear(min.z, max.z, step.z, wmin.z, wmax.z)) continue;
-					step.x = Stop(step.x, min.x, max.x, wmin.x, wmax.x, ref v.x);
-					step.y = Stop(step.y, float.NegativeInfinity, max.y, wmin.y, wmax.y, ref v.y);
-					step.z = Stop(step.z, min.z, max.z, wmin.z, wmax.z, ref v.z);
-				}
+				if (Clear(min.x, max.x, step.x, wmin.x, wmax.x) || Clear(min.y, max.y, step.y, wmin.y, wmax.y) || Clear(min.z, max.z, step.z, wmin.z, wmax.z)) continue;
+				step.x = Stop(step.x, min.x, max.x, wmin.x, wmax.x, ref v.x);
+				step.y = Stop(step.y, float.NegativeInfinity, max.y, wmin.y, wmax.y, ref v.y);
+				step.z = Stop(step.z, min.z, max.z, wmin.z, wmax.z, ref v.z);
 			}
 		}
 
