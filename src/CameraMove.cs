@@ -82,11 +82,11 @@ public class CameraMove : MonoBehaviour {
 
 		if (moto) {
 
-			// While returning, a camera inside the 1.35 to 1.458 band snaps to 1.45 and the return
-			// ease stops.
+			// While returning, a camera inside the 1.2 to 1.458 band snaps to 1.45 and the return
+			// ease stops; the band holds the ease's 1.25, so one that ends low snaps too.
 			if(MainCamera.transform.position.y<1.458f){
 
-				if(MainCamera.transform.position.y>1.35f){
+				if(MainCamera.transform.position.y>1.2f){
 
 					camera_pos3 = MainCamera.transform.position;
 
@@ -406,6 +406,7 @@ public class CameraMove : MonoBehaviour {
 		if (item_kinoko_f) {
 			
 			if (cam_target == null) {
+				item_kinoko_f = false;
 				cansel_cam();
 				
 				

@@ -112,8 +112,8 @@ public class item4 : MonoBehaviour {
 
 			DragRigidbody.score_item4h ();
 
-			// Only an exact 0.0 ends the spin.
-			if(anim.speed==0.0f){
+			// The spin ends on the step that takes the speed to 0 or below.
+			if(anim.speed<=0.0f){
 
 				// Item 6 (index 5) goes to state 2 once the spin is over.
 				takara_master.charas [5]=2;
@@ -186,8 +186,8 @@ public class item4 : MonoBehaviour {
 
 		ochi_s ();
 
-		// The int overload never returns the max, so 1 to 7 come back and branch 8 never runs.
-		ran_sentaku = Random.Range (1, 8);
+		// The int overload never returns the max, so 1 to 8 come back.
+		ran_sentaku = Random.Range (1, 9);
 
 		if (ran_sentaku == 1) {
 			

@@ -46,9 +46,12 @@ public class jiji_pos : MonoBehaviour {
 			}
 		}
 		if(item4_kaiten){
-			// Existence is checked on oya, not on item4, so a missing item4 throws here.
+			// A missing item4 (the item ended, or the name found nothing) goes back to the Hips.
 			if(oya == null){
 				Destroy (gameObject);
+			}else if(item4 == null){
+				item4_kaiten = false;
+				tukeru = true;
 			}else{
 				transform.position = item4.transform.position;
 				transform.rotation = item4.transform.rotation;

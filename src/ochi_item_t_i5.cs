@@ -75,7 +75,7 @@ public class ochi_item_t_i5 : MonoBehaviour {
 			}
 
 			// Firing by tap sets hasya_tai, which ends this timer early.
-			if (kenskau == true&&item5_mot.hasya_tai) {
+			if (kenskau == true&&i5!=null&&item5_mot.hasya_tai) {
 				Destroy (this.gameObject);
 			}
 
@@ -96,7 +96,7 @@ public class ochi_item_t_i5 : MonoBehaviour {
         // Looks up "item07_m" even though item5_mot elsewhere looks for "item05_m".
         i5 = GameObject.Find ("item07_m");
 
-		item5_mot = i5.GetComponent<item5_mot>();    
+		if (i5 != null) item5_mot = i5.GetComponent<item5_mot>();    
     }
 
 

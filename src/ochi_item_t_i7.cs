@@ -89,7 +89,7 @@ public class ochi_item_t_i7 : MonoBehaviour {
 			}
 
 			// A tap use sets kota_hasha for one second, which ends this timer early.
-			if (kenskau == true&&item7_touch.kota_hasha) {
+			if (kenskau == true&&i7!=null&&item7_touch.kota_hasha) {
 
 				Destroy (this.gameObject);
 			}
@@ -105,9 +105,9 @@ public class ochi_item_t_i7 : MonoBehaviour {
 
     void i7_kensaku()
     {    
-        // Needs an object named exactly "o_item8(Clone)_pos" on the first timer frame.
+        // With no object named exactly "o_item8(Clone)_pos" on the first timer frame, i7 stays null.
         i7 = GameObject.Find("o_item8(Clone)_pos");
-        item7_touch = i7.GetComponent<item7_touch>();
+        if (i7 != null) item7_touch = i7.GetComponent<item7_touch>();
     }
 
     void ochi_kensaku()

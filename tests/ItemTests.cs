@@ -99,7 +99,7 @@ public class ItemTests
 			Assert.Equal(4, States()[5]);
 			for (int i = 0; i < 100 && States()[5] == 4; i++) game.Run("wait 0.1");
 			TextMesh prize = Host.Objects.Where(go => go.name == "score_text(Clone)" && go.transform.localScale.x == 0.4f).Select(go => go.GetComponent<TextMesh>()).Single();
-			Assert.Contains(int.Parse(prize.text), new[] { 1, 10, 50, 100, 150, 200, 250 });
+			Assert.Contains(int.Parse(prize.text), new[] { 1, 10, 50, 100, 150, 200, 250, 1000 });
 			Assert.True(game.Score.gold_t > int.Parse(prize.text));
 			Assert.Equal(game.Score.gold_t, Game.Pref("gold_t"));
 			Assert.True(Granny().GetComponent<RagdollHelper>().ragdolled);
@@ -167,6 +167,9 @@ public class ItemTests
 			hips.transform.position = new Vector3(-2, 0.5f, 0);
 			game.Run("wait 0.05");
 			Assert.Equal(new Vector3(-2, 1.03f, 0).ToString(), Game.Find("jiji_g1(Clone)").transform.position.ToString());
+			hips.transform.position = new Vector3(-1, 0.5f, 0);
+			game.Run("event jiji_yobidashi item4_ji", "wait 0.05");
+			Assert.Equal(new Vector3(-1, 1.03f, 0).ToString(), Game.Find("jiji_g1(Clone)").transform.position.ToString());
 			Object.Destroy(hips);
 			game.Run("wait 0.1");
 			Assert.False(Game.Shown("jiji_g1(Clone)"));

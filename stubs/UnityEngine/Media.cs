@@ -17,13 +17,7 @@ namespace UnityEngine
 	{
 		internal string state = "";
 		internal Dictionary<string, bool> bools = new Dictionary<string, bool>();
-		float rate = 1;
-
-		public float speed
-		{
-			get { return rate; }
-			set { rate = Math.Max(0, value); }
-		}
+		public float speed = 1;
 
 		public void Play(string stateName)
 		{
