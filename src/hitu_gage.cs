@@ -131,8 +131,6 @@ public class hitu_gage : MonoBehaviour
         }
         else if (score.soubi1 == 1)
         {
-            // Slot 1 never deactivates sr1 when gear is equipped, unlike slots 2 and 3, so sr1
-            // keeps whatever active state it had in the scene.
             sou_on_of(sh1_1, sh1_2, sh1_3, sh1_4, sh1_5, sh1_6, sh1_7, sh1_8, sh1_9, sh1_10,1);
         }
         else if (score.soubi1 == 2)
@@ -333,6 +331,8 @@ public class hitu_gage : MonoBehaviour
 
         if (s == 1)
         {
+            // Slot 1 hides its empty-slot frame here, where slots 2 and 3 do it before the call.
+            sr1.SetActive(false);
             waku1 = o1;
             sh1_hitu = o1.GetComponent<hitu>();
         }

@@ -72,6 +72,7 @@ public class pl : MonoBehaviour {
 	private GameObject sp1_i6;
 	private GameObject sp1_i7;
 	private GameObject sp1_i8;
+	private GameObject sp1_i9;
 	private GameObject sp1_i10;
 
 	public hitu_gage hitu_gage;//ヒット時にゲージをとめる
@@ -282,7 +283,8 @@ public class pl : MonoBehaviour {
 	
 	/// <summary>
 	/// Ai and rbp are parameters passed by value, so the instances made here are never written back
-	/// to sp1_i2 through sp1_i5 or rb2 through rb5.
+	/// to sp1_i2 through sp1_i5 or rb2 through rb5; each ball is destroyed here when sp1_end56 runs,
+	/// 2 s after sp1_st45.
 	/// </summary>
 	private IEnumerator jisa(GameObject Ai,int houkou,Rigidbody rbp,float xp,float time){
 		yield return new WaitForSeconds(time);
@@ -293,6 +295,8 @@ public class pl : MonoBehaviour {
 		Ai.transform.position = new Vector3(xp * houkou,2,-9.5f);//さかい-17ちゅうしんが0 9.5
 		rbp = Ai.transform.GetComponent<Rigidbody>();//リジッドボディ取得
 		rbp.AddForce(0,0,50,ForceMode.Impulse);
+		yield return new WaitForSeconds(2 - time);
+		Destroy(Ai);
 	}
 	
 	//7,8の効果
@@ -367,7 +371,7 @@ public class pl : MonoBehaviour {
 		Invoke("sp1_end3",2);//消す
 		
 		se_i = Instantiate(sp_se2) as GameObject;
-		sp1_i = Instantiate(sp2) as GameObject;
+		sp1_i9 = Instantiate(sp2) as GameObject;
 		Invoke("serchTag",1f);//燃えてる敵に魔法効果
 		Invoke("sp1_end",2);//消す
 	}
@@ -405,6 +409,7 @@ public class pl : MonoBehaviour {
 		
 	private void sp1_end() {
 		Destroy(sp1_i);
+		Destroy(sp1_i9);
 
 		del_matome();
 	}
@@ -442,6 +447,7 @@ public class pl : MonoBehaviour {
 	private void sp1_end56() {
 		Destroy(sp1_i2);
 		Destroy(sp1_i3);
+		Destroy(sp4s_i);
 
 		del_matome();
 	}

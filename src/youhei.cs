@@ -26,13 +26,12 @@ public class youhei : MonoBehaviour {
 		score = GameObject.Find ("score").GetComponent <score_t> ();
 		score_l.text = score.gold.ToString ();
 		ninzu_n.text = score.boll_kosu.ToString ();
-		// youhei_f is set to 1 after one purchase, so hiring is allowed only once.
-		if (score.youhei_f == 1) {
+		// youhei_f is set to 1 after one purchase, so hiring is allowed only once, and not at all
+		// with 20 or more owned.
+		if (score.youhei_f == 1 || score.boll_kosu >= 20) {
 			yatoe_n ();
 		} else {
-			// Capacity is capped at 20 in total; for example, 18 owned leaves max_ninzu 2. At 20
-			// or more, max_ninzu is zero or below and the clamp in ninzu_keisan ends up setting
-			// ninzu to it.
+			// Capacity is capped at 20 in total; for example, 18 owned leaves max_ninzu 2.
 			max_ninzu = 20 - score.boll_kosu;
 			ninzu_l.text ="1";
 			ninzu = 1;

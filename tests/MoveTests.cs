@@ -48,15 +48,15 @@ public class MoveTests
 	}
 
 	[Theory]
-	[InlineData(3, "sp3_n")]
-	[InlineData(4, "sp4_n")]
-	[InlineData(5, "sp5_n")]
-	[InlineData(6, "sword sp6_n")]
-	[InlineData(7, "sp7_n")]
-	[InlineData(8, "r_pos_s sp8_n r_pos_f")]
-	[InlineData(9, "sp9_n")]
-	[InlineData(10, "sword2 kaen sp10_n")]
-	public void EveryMoveRunsToItsEndAndTheEnemiesAdvance(int move, string events)
+	[InlineData(3, "sp3_n", "")]
+	[InlineData(4, "sp4_n", "sp1 sp4sr")]
+	[InlineData(5, "sp5_n", "sp1 sp4sl")]
+	[InlineData(6, "sword sp6_n", "")]
+	[InlineData(7, "sp7_n", "")]
+	[InlineData(8, "r_pos_s sp8_n r_pos_f", "")]
+	[InlineData(9, "sp9_n", "sp9 sp2")]
+	[InlineData(10, "sword2 kaen sp10_n", "")]
+	public void EveryMoveRunsToItsEndAndTheEnemiesAdvance(int move, string events, string gone)
 	{
 		using (Game game = Field(move))
 		{
@@ -67,6 +67,7 @@ public class MoveTests
 			Assert.Equal("2", Game.Text("score_s"));
 			Assert.Equal(0, Game.Get<pl>("taisou_low").ai_modo);
 			Assert.False(Game.Get<pl>("taisou_low").hitu_rock);
+			foreach (string g in gone.Split(' ', System.StringSplitOptions.RemoveEmptyEntries)) Assert.False(Game.Shown(g + "(Clone)"));
 		}
 	}
 

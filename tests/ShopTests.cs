@@ -85,6 +85,12 @@ public class ShopTests
 			Assert.Equal(200, Game.Pref("gold_t"));
 			Assert.Equal(19, Game.Pref("boll_kosu"));
 		}
+		using (Game game = new Game(Game.Saved(new { gold_t = 300, boll_kosu = 20 })))
+		{
+			game.Run("scene shop2");
+			Assert.True(Game.Shown("yatoenai"));
+			Assert.False(Game.Shown("kounyu"));
+		}
 	}
 
 	[Fact]
