@@ -121,6 +121,9 @@ public class name_p : MonoBehaviour {
 
 
 				
+			}else{
+				// A failed check gives the input back, as name_p2 does after a taken name.
+				score.n_f = 1;
 			}
 		});
 	}

@@ -656,14 +656,18 @@ if (pauseStatus) {
 
 
 	
-			// A camera round trip uses the cap flag to skip one resume. This branch clears the
-			// flag and then still runs the ad logic below.
+			// Any resume ends what an ad or a link marked, so the next pause schedules reminders
+			// again even when no interstitial was displayed.
+			this.koukoku = false;
+
+			// A camera round trip uses the cap flag to skip one resume: this resume only clears
+			// the flag.
 			if (cap) {
 				cap = false;
 			}
 			// When tap_action is set, this resume only clears the flag: no notifications are
 			// cancelled and the ad counter is not advanced.
-			if (tap_action) {
+			else if (tap_action) {
 				tap_action = false;
 
 			} else {

@@ -43,7 +43,6 @@ public class sound_m : MonoBehaviour {
 	public void souji_s(){
 		main_sound.SetActive (false);
 		souji.SetActive (true);
-		// This choice opens the nawa panel as well as souji, so huki has to hide both.
-		nawa.SetActive (true);
+		nawa.SetActive (false);
 	}
 }

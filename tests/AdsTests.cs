@@ -34,6 +34,17 @@ public class AdsTests
 	}
 
 	[Fact]
+	public void ALinkKeepsTheRemindersOffOnlyForThePauseItCauses()
+	{
+		using (Game game = new Game())
+		{
+			game.Run("click review");
+			Assert.DoesNotContain("[notice] in", game.Run("pause"));
+			Assert.Contains("[notice] in", game.Run("resume", "pause"));
+		}
+	}
+
+	[Fact]
 	public void AResumeAfterATappedAdOnlyClearsItsFlag()
 	{
 		using (Game game = new Game())

@@ -167,7 +167,7 @@ public class MenuTests
 		{
 			game.Run("scene main", "event sound_m souji_s");
 			Assert.True(Game.Shown("souji"));
-			Assert.True(Game.Shown("nawa"));
+			Assert.False(Game.Shown("nawa"));
 			Assert.False(Game.Shown("main_sound"));
 			game.Run("event sound_m huki");
 			Assert.True(Game.Shown("main_sound"));

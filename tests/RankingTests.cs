@@ -99,8 +99,11 @@ public class RankingTests
 			game.Score.n_f = 0;
 			game.Run("click ranking", "type name_input jiro", "click ok_name", "wait 1");
 			Assert.Equal("main", Host.Level);
-			Assert.Equal(2, game.Score.n_f);
+			Assert.Equal(1, game.Score.n_f);
 			Assert.Equal("taro", PlayerPrefs.GetString("name"));
+			game.Ranked();
+			game.Run("click ok_name", "wait 1");
+			Assert.Equal(new[] { "jiro=1" }, game.Rows());
 		}
 	}
 }
