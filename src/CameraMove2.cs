@@ -1464,7 +1464,6 @@ public class CameraMove2 : MonoBehaviour
 
 		huki_pos = neko_model.transform.position;
 
-		rot_neko = true;
 		this.neko1.rot_syoki = true;
 		this.neko1.huki();
 
@@ -1472,6 +1471,7 @@ public class CameraMove2 : MonoBehaviour
 
 		cansel_cam();
 		cancel_set();
+		rot_neko = true;
 		if (score.drag_rock == 1 && score.mochiage_rock == 1)
 		{
 			Invoke("huki2", 1.5f);
