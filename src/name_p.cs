@@ -129,8 +129,8 @@ public class name_p : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Renames every Score row named previousName. With no match or an error nothing changes and
-	/// n_f stays 2.
+	/// Renames every Score row named previousName. With no match nothing changes and n_f stays 2;
+	/// an error gives the input back (n_f 1).
 	/// </summary>
 	public  void renamePlayerName(string previousName, string newName)
 	{
@@ -169,6 +169,8 @@ public class name_p : MonoBehaviour {
 					}
 				}
 				
+			}else{
+				score.n_f = 1;
 			}
 		});
 	}

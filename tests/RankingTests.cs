@@ -50,8 +50,11 @@ public class RankingTests
 	{
 		using (Game game = new Game(Game.Saved(new { name = "taro", name_f = 1 })))
 		{
-			game.Ranked(("taro", 7), ("jiro0", 2));
+			game.BreakStore();
 			game.Run("scene ranking", "click n_botton", "type name_input jiro", "click ok_name_r", "wait 0.1");
+			Assert.Equal(1, game.Score.n_f);
+			game.Ranked(("taro", 7), ("jiro0", 2));
+			game.Run("click ok_name_r", "wait 0.1");
 			Assert.Equal(new[] { "jiro=7", "jiro0=2" }, game.Rows());
 			Assert.Equal("jiro", PlayerPrefs.GetString("name"));
 			Assert.Equal("jiro", Game.Text("self_name"));
