@@ -1338,9 +1338,7 @@ public class CameraMove2 : MonoBehaviour
 		foreach (GameObject bonesg in boness)
 		{
 			print("obs+" + bonesg);
-			Collider go = bonesg.GetComponent<Collider>();
-
-			go.enabled = false;
+			bonesg.GetComponent<Collider>().enabled = false;
 		}
 
 		this.neko1.score_p();

@@ -102,9 +102,7 @@ public class ene_all : MonoBehaviour {
     {
         // This assumes ene_matome returns a non-negative count; the total is then compared with
         // pl.boll_limit.
-        int a = ene_matome.serch_ball();
-        int d = pl.boll_kosu + a;
-        serch_ball_s = d;
+        serch_ball_s = ene_matome.serch_ball() + pl.boll_kosu;
     }
 
     void umidashi(List<GameObject> aList)

@@ -209,13 +209,13 @@ public class item_o : MonoBehaviour
             }
             else
             {
-                int ha = Random.Range(0, 100);
+                int ran = Random.Range(0, 100);
 
-                if (ha >= 0 && ha < 50)
+                if (ran >= 0 && ran < 50)
                 {
                     rot_y_r = Random.Range(150f, 180f);
                 }
-                else if (ha >= 50 && ha <= 100)
+                else if (ran >= 50 && ran <= 100)
                 {
                     rot_y_r = Random.Range(-150f, -180f);
                 }
@@ -234,13 +234,13 @@ public class item_o : MonoBehaviour
             else
             {
 
-                int ha = Random.Range(0, 100);
+                int ran = Random.Range(0, 100);
 
-                if (ha >= 0 && ha < 50)
+                if (ran >= 0 && ran < 50)
                 {
                     rot_y_r = Random.Range(0f, 180f);
                 }
-                else if (ha >= 50 && ha <= 100)
+                else if (ran >= 50 && ran <= 100)
                 {
                     rot_y_r = Random.Range(0f, -180f);
                 }

@@ -591,7 +591,7 @@ public class kounyu : MonoBehaviour {
 
 
 		int amari1=score.gold_t-kane;
-		bool ttt=false;
+		bool kounyu_f=false;
 		if(amari1<0){
 
 			Animator control=oya.GetComponent<Animator>();
@@ -607,15 +607,15 @@ public class kounyu : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("gold_t",amari1);
 			slot_s.s_keisan ();
-			ttt=true;
+			kounyu_f=true;
 			
 			score.ougisyo=score.ougisyo+1;
 			PlayerPrefs.SetInt("ougisyo",score.ougisyo);
 
-			return ttt;
+			return kounyu_f;
 
 		}
-		return ttt;
+		return kounyu_f;
 	}
 
 }

@@ -181,12 +181,11 @@ public void no_k_point()
     {
         // One gold per five seconds away, truncated. For example, 600 s gives 120 gold and 9 s
         // gives 1.8, which truncates to 1.
-        float ff = (cas_fl * 0.2f);
-        int hhh = (int)ff;
+        int kane = (int)(cas_fl * 0.2f);
         // A result of 0 or 1 pays nothing, so a gap shorter than 10 s is never rewarded.
-        if (hhh > 1)
+        if (kane > 1)
         {
-            tensu(hhh);
+            tensu(kane);
         }
     }
 }
